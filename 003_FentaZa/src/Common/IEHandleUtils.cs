@@ -1,0 +1,60 @@
+using System;
+using System.Diagnostics;
+
+namespace FentaZa.Common {
+	/// <summary>
+	/// Deletes browser cache or cookie files through a hidden cmd.exe.
+	/// </summary>
+	public class IEHandleUtils {
+		public static void ClearIECache() {
+			string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
+			// No special folder on this system means there is nothing to delete.
+			bool flag = string.IsNullOrEmpty(folderPath);
+			if (flag) {
+				return;
+			}
+			// Ensures "*.*" joins as a child path.
+			bool flag2 = !folderPath.EndsWith("\\");
+			if (flag2) {
+				folderPath += "\\";
+			}
+			string text = folderPath + "*.*";
+			Process process = new Process();
+			process.StartInfo.FileName = "cmd.exe";
+			// The path is quoted for spaces; /f also deletes read-only files, /s recurses, /q
+			// skips prompts.
+			process.StartInfo.Arguments = "/c del /f /s /q \"" + text + "\"";
+			process.StartInfo.UseShellExecute = false;
+			process.StartInfo.RedirectStandardInput = true;
+			process.StartInfo.RedirectStandardOutput = true;
+			process.StartInfo.RedirectStandardError = true;
+			process.StartInfo.CreateNoWindow = true;
+			process.Start();
+			// Blocks until del closes its output.
+			string text2 = process.StandardOutput.ReadToEnd();
+		}
+
+		public static void ClearIECookie() {
+			string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Cookies);
+			bool flag = string.IsNullOrEmpty(folderPath);
+			if (flag) {
+				return;
+			}
+			bool flag2 = !folderPath.EndsWith("\\");
+			if (flag2) {
+				folderPath += "\\";
+			}
+			string text = folderPath + "*.*";
+			Process process = new Process();
+			process.StartInfo.FileName = "cmd.exe";
+			process.StartInfo.Arguments = "/c del /f /s /q \"" + text + "\"";
+			process.StartInfo.UseShellExecute = false;
+			process.StartInfo.RedirectStandardInput = true;
+			process.StartInfo.RedirectStandardOutput = true;
+			process.StartInfo.RedirectStandardError = true;
+			process.StartInfo.CreateNoWindow = true;
+			process.Start();
+			string text2 = process.StandardOutput.ReadToEnd();
+		}
+	}
+}

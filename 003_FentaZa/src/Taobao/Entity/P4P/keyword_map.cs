@@ -1,0 +1,141 @@
+using System;
+using System.Data.SQLite;
+
+namespace FentaZa.Taobao.Entity.P4P
+{
+	/// <summary>
+	/// Summary row for one word. It has the same statistic fields as keyword_analysis but is keyed
+	/// by word and carries an update time instead of keyword_id and date.
+	/// </summary>
+	public class keyword_map
+	{
+		private string __word; 
+		private DateTime __update_time; 
+		private int __pv; 
+		private int __click; 
+		private decimal __ctr; 
+		private decimal __cvr; 
+		private decimal __avg_price; 
+		private int __competition; 
+		/// <summary>
+		/// word is not checked, so null or duplicate words are kept as given.
+		/// </summary>
+		public string word
+		{
+			get
+			{
+				string ret = this.__word;
+				return ret;
+			}
+			set
+			{
+				this.__word = value;
+			}
+		}
+		/// <summary>
+		/// 更新时间
+		/// </summary>  
+		public DateTime update_time
+		{
+			get
+			{
+				DateTime ret = this.__update_time;
+				return ret;
+			}
+			set
+			{
+				this.__update_time = value;
+			}
+		}
+		/// <summary>
+		/// 展现量
+		/// </summary>  
+		public int pv
+		{
+			get
+			{
+				int ret = this.__pv;
+				return ret;
+			}
+			set
+			{
+				this.__pv = value;
+			}
+		}
+		/// <summary>
+		/// 点击量
+		/// </summary>  
+		public int click
+		{
+			get
+			{
+				int ret = this.__click;
+				return ret;
+			}
+			set
+			{
+				this.__click = value;
+			}
+		}
+		/// <summary>
+		/// 点击率
+		/// </summary>  
+		public decimal ctr
+		{
+			get
+			{
+				decimal ret = this.__ctr;
+				return ret;
+			}
+			set
+			{
+				this.__ctr = value;
+			}
+		}
+		/// <summary>
+		/// 转化率
+		/// </summary>  
+		public decimal cvr
+		{
+			get
+			{
+				decimal ret = this.__cvr;
+				return ret;
+			}
+			set
+			{
+				this.__cvr = value;
+			}
+		}
+		/// <summary>
+		/// 平均点击花费
+		/// </summary>  
+		public decimal avg_price
+		{
+			get
+			{
+				decimal ret = this.__avg_price;
+				return ret;
+			}
+			set
+			{
+				this.__avg_price = value;
+			}
+		}
+		/// <summary>
+		/// 竞争度
+		/// </summary>  
+		public int competition
+		{
+			get
+			{
+				int ret = this.__competition;
+				return ret;
+			}
+			set
+			{
+				this.__competition = value;
+			}
+		}
+	}
+}

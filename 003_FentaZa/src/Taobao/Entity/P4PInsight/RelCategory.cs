@@ -1,0 +1,35 @@
+namespace FentaZa.Taobao.Entity.P4PInsight
+{
+	/// <summary>
+	/// One related category. catid stays a string and is never parsed as a number here.
+	/// </summary>
+	public class RelCategory
+	{
+		private string _catid;
+		private string _catname;
+		public string catid
+		{
+			get
+			{
+				string ret = this._catid;
+				return ret;
+			}
+			set
+			{
+				this._catid = value;
+			}
+		}
+		public string catname
+		{
+			get
+			{
+				string ret = this._catname;
+				return ret;
+			}
+			set
+			{
+				this._catname = value;
+			}
+		}
+	}
+}
