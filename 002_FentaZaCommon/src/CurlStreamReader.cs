@@ -14,6 +14,10 @@ namespace FentaZa.Common
 	/// </summary>
 	public class CurlStreamReader
 	{
+		/// <summary>
+		/// This delegate is for async read process
+		/// </summary>
+		delegate bool ReadDelegate();
 		private ReadDelegate _readDelegate;
 				
 		private Stream _baseStream;

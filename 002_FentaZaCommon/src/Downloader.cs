@@ -29,6 +29,11 @@ namespace FentaZa.Common
         {
         }
 
+        /// <summary>
+        /// 来源页，为空时用下载的网址
+        /// </summary>
+        public string Referer { get; set; }
+
 
         #region try download url
 
@@ -162,7 +167,7 @@ namespace FentaZa.Common
 
                 request.KeepAlive = false;
                 request.Timeout = this._timeout;
-                request.Referer = url;
+                request.Referer = Referer ?? url;
                 request.Proxy = proxy;
                 request.UserAgent = this.GetUserAgent();
 
