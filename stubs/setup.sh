@@ -1,0 +1,48 @@
+#!/usr/bin/env bash
+# Sets up the stand-in for the marketplace's web sites and ad console, which can't be reached here
+# (stubs/WebServer, an HTTP proxy on this machine that answers every request itself).
+#   bash stubs/setup.sh cert                         CA + host certificate in stubs/.cert/, CA trusted (once)
+#   bash stubs/setup.sh start PORT PAGES [DATA] [LOG]  builds if needed, starts the server, prints its pid
+#   bash stubs/setup.sh ini FILE PORT                 writes the program's proxy ini pointing at it
+set -e
+here=$(cd "$(dirname "$0")" && pwd)
+certdir=$here/.cert
+exe=$here/WebServer/bin/out/WebServer.exe
+
+cert() {
+  [ -f "$certdir/host.pfx" ] && return 0
+  mkdir -p "$certdir" && cd "$certdir"
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=WebServer stand-in CA" \
+    -keyout ca.key -out ca.crt 2>/dev/null
+  openssl req -newkey rsa:2048 -nodes -subj "/CN=taobao.com" -keyout host.key -out host.csr 2>/dev/null
+  printf 'subjectAltName=DNS:taobao.com,DNS:*.taobao.com,DNS:*.simba.taobao.com,DNS:tmall.com,DNS:*.tmall.com,DNS:ip.cn,DNS:*.ip.cn,DNS:localhost\nextendedKeyUsage=serverAuth\n' > host.ext
+  openssl x509 -req -in host.csr -CA ca.crt -CAkey ca.key -CAcreateserial -days 3650 -extfile host.ext -out host.crt 2>/dev/null
+  # Legacy PKCS#12 algorithms: Mono's btls can't read OpenSSL 3's default.
+  openssl pkcs12 -export -out host.pfx.tmp -inkey host.key -in host.crt -passout pass:x \
+    -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1
+  cp ca.crt /usr/local/share/ca-certificates/webserver-stand-in-ca.crt
+  update-ca-certificates >/dev/null
+  # Mono's own store follows: ca-certificates-mono's hook runs cert-sync on update-ca-certificates.
+  mv host.pfx.tmp host.pfx
+}
+
+case "$1" in
+  cert) cert ;;
+  start)
+    port=$2 pages=$3 data=$4 log=$5
+    cert
+    [ -f "$exe" ] || dotnet build "$here/WebServer/WebServer.csproj" -c Release -o "$(dirname "$exe")" >&2
+    args=(--port "$port" --pages "$pages" --cert "$certdir/host.pfx")
+    [ -n "$data" ] && args+=(--data "$data")
+    [ -n "$log" ] && args+=(--log "$log")
+    nohup mono "$exe" "${args[@]}" >/dev/null 2>"${TMPDIR:-/tmp}/webserver-$port.err" &
+    pid=$!
+    for i in $(seq 100); do
+      (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && { echo $pid; exit 0; }
+      kill -0 $pid 2>/dev/null || break
+      sleep 0.1
+    done
+    echo "WebServer did not start on port $port:" >&2; cat "${TMPDIR:-/tmp}/webserver-$port.err" >&2; exit 1 ;;
+  ini) printf '[Network]\nProxyIP=127.0.0.1\nProxyPort=%s\n' "$3" > "$2" ;;
+  *) sed -n 4,6p "$0" >&2; exit 2 ;;
+esac
