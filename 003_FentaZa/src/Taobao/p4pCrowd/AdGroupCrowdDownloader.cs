@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Net;
 using System.Text;
-using FentaZa.Taobao.p4pCrowd.Controls;
 using FentaZa.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

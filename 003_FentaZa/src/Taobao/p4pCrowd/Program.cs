@@ -1,5 +1,5 @@
 using FentaZa.Common;
-using FentaZa.Taobao.p4pCrowd.DB;
+using FentaZa.Taobao.p4pCrowd.Db;
 using FentaZa.Taobao.p4pCrowd.Entities;
 using FentaZa.Taobao.p4pCrowd.Forms;
 using FentaZa.Taobao.p4pCrowd.Helpers;

@@ -5,7 +5,7 @@ using System.IO;
 using System.Management;
 using Microsoft.Win32;
 using FentaZa.Taobao.p4pCrowd.Helpers;
-using FentaZa.Taobao.p4pCrowd.DB;
+using FentaZa.Taobao.p4pCrowd.Db;
 using FentaZa.Common;
 
 namespace FentaZa.Taobao.p4pCrowd

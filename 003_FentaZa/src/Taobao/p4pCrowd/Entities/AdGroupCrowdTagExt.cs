@@ -1,5 +1,3 @@
-using FentaZa.Taobao.Api.TaobaoSla;
-
 namespace FentaZa.Taobao.p4pCrowd.Entities
 {
     /// <summary>

@@ -122,7 +122,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             }
             else
             {
-                AdgroupCrowdsExt exp = dataGridView1.Rows[e.RowIndex].DataBoundItem as AdgroupCrowdsExt;
+                AdgroupTargetingExt exp = dataGridView1.Rows[e.RowIndex].DataBoundItem as AdgroupTargetingExt;
                 if (exp != null)
                 {
                     string url = exp.adgroupLinkUrl2;

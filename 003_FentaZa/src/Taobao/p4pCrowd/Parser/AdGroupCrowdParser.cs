@@ -111,7 +111,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
             catch (Exception ex)
             {
                 // The raw reply text is logged along with the exception for context.
-                Common.Logger.LogException(new WithContextException(null, ex, text));
+                FentaZa.Common.Logger.LogException(new WithContextException(null, ex, text));
             }
 
             return list;
@@ -195,7 +195,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
             }
             catch (Exception ex)
             {
-                Common.Logger.LogException(new WithContextException(null, ex, text));
+                FentaZa.Common.Logger.LogException(new WithContextException(null, ex, text));
             }
 
             return list;
@@ -266,7 +266,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
             }
             catch (Exception ex)
             {
-                Common.Logger.LogException(new WithContextException(null, ex, text));
+                FentaZa.Common.Logger.LogException(new WithContextException(null, ex, text));
             }
 
             return list;

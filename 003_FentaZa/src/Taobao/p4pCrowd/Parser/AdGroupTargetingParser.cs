@@ -1,6 +1,6 @@
 using DSkin.Controls;
 using FentaZa.Common;
-using FentaZa.Taobao.p4pCrowd.DB;
+using FentaZa.Taobao.p4pCrowd.Db;
 using FentaZa.Taobao.p4pCrowd.Entities;
 using Newtonsoft.Json.Linq;
 using System;

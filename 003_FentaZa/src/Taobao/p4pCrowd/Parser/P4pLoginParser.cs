@@ -66,7 +66,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
             {
                 // Unlike the list parsers, the reply text is not added to the log context, which
                 // keeps the token fields out of the log.
-                Common.Logger.LogException(new WithContextException(null, ex));
+                FentaZa.Common.Logger.LogException(new WithContextException(null, ex));
             }
 
             return user;

@@ -47,7 +47,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
             {
                 // As with the login reply, the text is left out of the log because it carries a
                 // token.
-                Common.Logger.LogException(new WithContextException(null, ex));
+                FentaZa.Common.Logger.LogException(new WithContextException(null, ex));
             }
 
             return token;

@@ -44,7 +44,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
             }
             catch (Exception ex)
             {
-                Common.Logger.LogException(new WithContextException(null, ex, text));
+                FentaZa.Common.Logger.LogException(new WithContextException(null, ex, text));
             }
 
             return dt;
