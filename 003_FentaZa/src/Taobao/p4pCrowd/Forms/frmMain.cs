@@ -29,7 +29,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             // A database file per user, in the program's data folder.
             _dbFile = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"),
                 GlobalVariables.LoginUser.NickName + ".db");
-            _db = new DbHelper(DataStructureHelper.LoadDataStructure(Resources.DataStructure));
+            _db = new DbHelper(DataStructureHelper.LoadDataStructure(Resources.DbStructure));
             if (File.Exists(_dbFile))
             {
                 _db.Connect(_dbFile);
