@@ -4,12 +4,15 @@
 #   bash stubs/setup.sh cert                         CA + host certificate in stubs/.cert/, CA trusted (once)
 #   bash stubs/setup.sh start PORT PAGES [DATA] [LOG]  builds if needed, starts the server, prints its pid
 #   bash stubs/setup.sh ini FILE PORT                 writes the program's proxy ini pointing at it
+#   bash stubs/setup.sh companion DATA                builds if needed, starts the companion stand-in
+#                                                     (stubs/Companion, the session from DATA), prints its pid
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
 certdir=$here/.cert
 exe=$here/WebServer/bin/out/WebServer.exe
 
-cert() {
+# In a subshell: its cd must not move the caller, whose paths may be relative.
+cert() (
   [ -f "$certdir/host.pfx" ] && return 0
   mkdir -p "$certdir" && cd "$certdir"
   openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=WebServer stand-in CA" \
@@ -24,7 +27,7 @@ cert() {
   update-ca-certificates >/dev/null
   # Mono's own store follows: ca-certificates-mono's hook runs cert-sync on update-ca-certificates.
   mv host.pfx.tmp host.pfx
-}
+)
 
 case "$1" in
   cert) cert ;;
@@ -44,5 +47,16 @@ case "$1" in
     done
     echo "WebServer did not start on port $port:" >&2; cat "${TMPDIR:-/tmp}/webserver-$port.err" >&2; exit 1 ;;
   ini) printf '[Network]\nProxyIP=127.0.0.1\nProxyPort=%s\n' "$3" > "$2" ;;
-  *) sed -n 4,6p "$0" >&2; exit 2 ;;
+  companion)
+    cexe=$here/Companion/bin/out/Companion.exe out=${TMPDIR:-/tmp}/companion.out
+    [ -f "$cexe" ] || dotnet build "$here/Companion/Companion.csproj" -c Release -o "$(dirname "$cexe")" >&2
+    nohup mono "$cexe" "$2" >"$out" 2>"${TMPDIR:-/tmp}/companion.err" &
+    pid=$!
+    for i in $(seq 100); do
+      grep -q serving "$out" 2>/dev/null && { echo $pid; exit 0; }
+      kill -0 $pid 2>/dev/null || break
+      sleep 0.1
+    done
+    echo "Companion did not start:" >&2; cat "${TMPDIR:-/tmp}/companion.err" >&2; exit 1 ;;
+  *) sed -n 4,8p "$0" >&2; exit 2 ;;
 esac
