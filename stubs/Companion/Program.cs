@@ -29,11 +29,11 @@ namespace Companion
             }
             var session = (JObject)JToken.Parse(File.ReadAllText(args[0]))["session"];
             Encoding utf8 = new UTF8Encoding(false);
-            Console.WriteLine("serving pipe " + PipeName);
             // One server end, disconnected after each answer: disposing it would close the listening socket
             // under a client that is just connecting.
             using (var pipe = new NamedPipeServerStream(PipeName, PipeDirection.InOut, 1))
             {
+                Console.WriteLine("serving pipe " + PipeName);
                 while (true)
                 {
                     pipe.WaitForConnection();
