@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Sets up the stand-in for the marketplace's web sites and ad console, which can't be reached here
 # (stubs/WebServer, an HTTP proxy on this machine that answers every request itself).
-#   bash stubs/setup.sh cert                         CA + host certificate in stubs/.cert/, CA trusted (once)
+#   bash stubs/setup.sh cert                         CA + host certificate in stubs/.cert/ (once), CA trusted
 #   bash stubs/setup.sh start PORT PAGES [DATA] [LOG]  builds if needed, starts the server, prints its pid
 #   bash stubs/setup.sh ini FILE PORT                 writes the program's proxy ini pointing at it
 #   bash stubs/setup.sh companion DATA                builds if needed, starts the companion stand-in
@@ -13,20 +13,24 @@ exe=$here/WebServer/bin/out/WebServer.exe
 
 # In a subshell: its cd must not move the caller, whose paths may be relative.
 cert() (
-  [ -f "$certdir/host.pfx" ] && return 0
-  mkdir -p "$certdir" && cd "$certdir"
-  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=WebServer stand-in CA" \
-    -keyout ca.key -out ca.crt 2>/dev/null
-  openssl req -newkey rsa:2048 -nodes -subj "/CN=taobao.com" -keyout host.key -out host.csr 2>/dev/null
-  printf 'subjectAltName=DNS:taobao.com,DNS:*.taobao.com,DNS:*.simba.taobao.com,DNS:tmall.com,DNS:*.tmall.com,DNS:ip.cn,DNS:*.ip.cn,DNS:localhost\nextendedKeyUsage=serverAuth\n' > host.ext
-  openssl x509 -req -in host.csr -CA ca.crt -CAkey ca.key -CAcreateserial -days 3650 -extfile host.ext -out host.crt 2>/dev/null
-  # Legacy PKCS#12 algorithms: Mono's btls can't read OpenSSL 3's default.
-  openssl pkcs12 -export -out host.pfx.tmp -inkey host.key -in host.crt -passout pass:x \
-    -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1
-  cp ca.crt /usr/local/share/ca-certificates/webserver-stand-in-ca.crt
-  update-ca-certificates >/dev/null
+  if [ ! -f "$certdir/host.pfx" ]; then
+    mkdir -p "$certdir" && cd "$certdir"
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=WebServer stand-in CA" \
+      -keyout ca.key -out ca.crt 2>/dev/null
+    openssl req -newkey rsa:2048 -nodes -subj "/CN=taobao.com" -keyout host.key -out host.csr 2>/dev/null
+    printf 'subjectAltName=DNS:taobao.com,DNS:*.taobao.com,DNS:*.simba.taobao.com,DNS:tmall.com,DNS:*.tmall.com,DNS:ip.cn,DNS:*.ip.cn,DNS:localhost\nextendedKeyUsage=serverAuth\n' > host.ext
+    openssl x509 -req -in host.csr -CA ca.crt -CAkey ca.key -CAcreateserial -days 3650 -extfile host.ext -out host.crt 2>/dev/null
+    # Legacy PKCS#12 algorithms: Mono's btls can't read OpenSSL 3's default.
+    openssl pkcs12 -export -out host.pfx -inkey host.key -in host.crt -passout pass:x \
+      -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1
+  fi
+  # Trusted under a name of its own, checked on every start: other checkouts on this machine trust CAs of
+  # their own, and a shared name would let each replace the others'.
+  trust=/usr/local/share/ca-certificates/webserver-stand-in-ca-$(openssl x509 -noout -fingerprint -sha1 -in "$certdir/ca.crt" | tr -d : | cut -d= -f2 | cut -c1-16).crt
+  [ -f "$trust" ] && return 0
+  cp "$certdir/ca.crt" "$trust"
   # Mono's own store follows: ca-certificates-mono's hook runs cert-sync on update-ca-certificates.
-  mv host.pfx.tmp host.pfx
+  update-ca-certificates >/dev/null
 )
 
 case "$1" in
