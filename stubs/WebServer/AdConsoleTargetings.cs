@@ -45,7 +45,7 @@ namespace WebServer
             return Ok(new JArray(changes.Select(c => c.t)));
         }
 
-        // ids=["1","2"] -> the ids deleted, as numbers; code 400 when some were not there.
+        // ids=["1","2"] -> the ids deleted, as numbers (those not there are left out).
         static JToken DeleteTargetings(Request req)
         {
             List<string> ids = JArray.Parse(Param(req, "ids")).Values<string>().ToList();
@@ -55,13 +55,7 @@ namespace WebServer
                 t.Remove();
                 deleted.Add(t.Value<long>("id"));
             }
-            JObject answer = Ok(deleted);
-            if (deleted.Count < ids.Count)
-            {
-                answer["code"] = "400";
-                answer["msg"] = "some targetings were not found";
-            }
-            return answer;
+            return Ok(deleted);
         }
 
         // add.htm (in the query) and addBatch.htm (in the form): productId, bizType, adgroupId or adgroupIdList=["1"],
