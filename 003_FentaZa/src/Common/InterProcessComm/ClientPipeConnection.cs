@@ -13,7 +13,7 @@ namespace FentaZa.Common.NamedPipes {
 		/// <summary>
 		/// Milliseconds Connect waits for the server before it gives up.
 		/// </summary>
-		public int ConnectTimeout = 3000;
+		public int ConnectTimeout = 2000;
 
 		private NamedPipeClientStream _pipe;
 
