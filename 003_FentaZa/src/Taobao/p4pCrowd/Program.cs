@@ -22,17 +22,21 @@ namespace FentaZa.Taobao.p4pCrowd
             PipeHelper helper = new PipeHelper();
             var cookies = helper.GetCookie();
             var loginUser = helper.GetUserInfo();
-            // With no cookies or no login type and nickname from the host, the app exits quietly
-            // without showing a window.
+            // With no cookies or no login type and nickname from the host, the login window comes
+            // first; it opens the main window after a licensed login.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
             if (cookies.Count > 0 && loginUser != null && !string.IsNullOrEmpty(loginUser.LoginType) && !string.IsNullOrEmpty(loginUser.NickName))
             {
                 // Cookies and user are set before the main form is built, because later service
                 // calls depend on them.
                 P4pCookieManager.SetCookie(cookies);
                 GlobalVariables.LoginUser = loginUser;
-                Application.EnableVisualStyles();
-                Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new frmMain());
+            }
+            else
+            {
+                Application.Run(new frmLogin2());
             }
         }
 
