@@ -73,11 +73,10 @@ namespace FentaZa.Common
             using (FileStream fs = File.Open(filename, FileMode.Create,
                 FileAccess.Write, FileShare.None))
             {
-                using (StreamWriter sw = new StreamWriter(fs, Encoding.Default))
-                {
-                    sw.Write(content);
-                    sw.Close();
-                }
+                // The bytes alone: on Mono Encoding.Default is UTF-8, whose BOM a StreamWriter
+                // would write first, and curl then ignores the config file's --data line.
+                byte[] bytes = Encoding.Default.GetBytes(content);
+                fs.Write(bytes, 0, bytes.Length);
                 fs.Close();
             }
         }

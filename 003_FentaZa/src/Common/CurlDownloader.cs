@@ -207,7 +207,7 @@ namespace FentaZa.Common
             // this keeps the command line short.
             if (length > 2000)
             {
-                string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"FentaZa\subway\p4p");
+                string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "FentaZa", "subway", "p4p");
                 tempFilename = Path.Combine(folder, "data_" + Guid.NewGuid().ToString() + ".txt");
 
                 // This overload writes the file as a side effect; the file is removed at the end
