@@ -61,6 +61,8 @@ namespace FentaZa.Common
 		
 		private string _Body;
 
+		private bool _connectAnswer;
+
 		public CurlStreamReader(Stream stream, Encoding encoding)
 		{
 			_baseStream = stream;
@@ -149,7 +151,8 @@ namespace FentaZa.Common
 					ReadHeaders();
 
 					//对于301,100状态下 应该继续读取
-					if (StatusCode != "100" && StatusCode != "301" && StatusCode != "302")
+					// So is a proxy's answer to curl's CONNECT for https ("200 Connection established").
+					if (StatusCode != "100" && StatusCode != "301" && StatusCode != "302" && !_connectAnswer)
 						break;	
 
 					// Stops when no bytes remain so a capture that ends after a redirect does not
@@ -203,6 +206,7 @@ namespace FentaZa.Common
 					if (index == 0)
 					{
 						_StatusCode = ParseStatusCode(line);
+						_connectAnswer = line.IndexOf("Connection established", StringComparison.OrdinalIgnoreCase) > 0;
 						index++;
 					}
 					else
