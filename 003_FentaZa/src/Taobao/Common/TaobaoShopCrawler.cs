@@ -145,7 +145,7 @@ namespace FentaZa.Taobao.Common
         string GetNextPageUrl(string baseUrl, string text)
         {
             StringCollection regexList = new StringCollection();
-            regexList.Add("<a [^<>]*?href=\"(.*?)\"\\s*>下一页</a>");
+            regexList.Add("<a [^<>]*?href=\"([^\"]*?)\"\\s*>下一页</a>");
             regexList.Add("<a[^<>]*? href=['\"]([^'\"]*?)['\"]( class=\"next\")?>下一页</a>");
             regexList.Add("<a[^<>]*? href=['\"]([^'\"]*?)['\"]( class=\"next\")?>下一页[^<>]*?</a>");
             regexList.Add("<a class=\"J_SearchAsync next\" href=\"(.*?)\">下一页</a>");
