@@ -111,10 +111,10 @@ namespace FentaZa.Tests
         }
 
         [Fact]
-        public void ReaderSkipsContinueAndRedirectBlocksAndDecodesTheBody()
+        public void ReaderSkipsTunnelContinueAndRedirectBlocksAndDecodesTheBody()
         {
             MemoryStream body = new MemoryStream();
-            byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\nHTTP/1.1 301 Moved\r\nLocation: /x\r\nSet-Cookie: old=1\r\n\r\n" +
+            byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\nHTTP/1.1 100 Continue\r\n\r\nHTTP/1.1 301 Moved\r\nLocation: /x\r\nSet-Cookie: old=1\r\n\r\n" +
                 "HTTP/1.1 200 OK\r\nContent-Encoding: deflate\r\nSet-Cookie: a=1\r\n\r\n");
             body.Write(head, 0, head.Length);
             byte[] deflated = LocalListener.Compress("一\n二\r\n", false);
