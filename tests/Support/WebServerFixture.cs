@@ -19,7 +19,12 @@ namespace FentaZa.Tests
         public readonly string Pages = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         public readonly string LogFile;
 
-        public WebServerFixture()
+        public WebServerFixture() : this(null)
+        {
+        }
+
+        /// <summary>With a data file, the stand-in also answers the ad console's API from it.</summary>
+        internal WebServerFixture(string dataFile)
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -27,12 +32,30 @@ namespace FentaZa.Tests
             free.Stop();
             Directory.CreateDirectory(Pages);
             LogFile = Pages + ".log";
+            _pid = RunSetup(string.Format("start {0} \"{1}\" \"{2}\" \"{3}\"", Port, Pages, dataFile, LogFile));
+        }
 
+        /// <summary>Starts the companion stand-in with the session of a data file; gives its pid.</summary>
+        public static int StartCompanion(string dataFile)
+        {
+            return RunSetup(string.Format("companion \"{0}\"", dataFile));
+        }
+
+        public static void Stop(int pid)
+        {
+            try
+            {
+                Process.GetProcessById(pid).Kill();
+            }
+            catch (ArgumentException) { }
+        }
+
+        private static int RunSetup(string arguments)
+        {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "FentaZa.sln")))
                 root = Path.GetDirectoryName(root.TrimEnd('/'));
-            ProcessStartInfo psi = new ProcessStartInfo("bash",
-                string.Format("stubs/setup.sh start {0} \"{1}\" \"\" \"{2}\"", Port, Pages, LogFile));
+            ProcessStartInfo psi = new ProcessStartInfo("bash", "stubs/setup.sh " + arguments);
             psi.WorkingDirectory = root;
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
@@ -43,8 +66,8 @@ namespace FentaZa.Tests
                 string output = p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
                 if (p.ExitCode != 0)
-                    throw new InvalidOperationException("stubs/setup.sh start failed: " + errors.Result);
-                _pid = int.Parse(output.Trim());
+                    throw new InvalidOperationException("stubs/setup.sh " + arguments + " failed: " + errors.Result);
+                return int.Parse(output.Trim());
             }
         }
 
@@ -69,11 +92,7 @@ namespace FentaZa.Tests
 
         public void Dispose()
         {
-            try
-            {
-                Process.GetProcessById(_pid).Kill();
-            }
-            catch (ArgumentException) { }
+            Stop(_pid);
             Directory.Delete(Pages, true);
             File.Delete(LogFile);
         }
