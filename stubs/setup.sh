@@ -13,9 +13,12 @@ exe=$here/WebServer/bin/out/WebServer.exe
 
 # In a subshell: its cd must not move the caller, whose paths may be relative.
 cert() (
+  # Each checkout's CA has a subject of its own: Mono's store keeps one CA per subject name, so CAs named alike
+  # (as they were once) shut each other out; such a CA is made anew.
+  openssl x509 -noout -subject -in "$certdir/ca.crt" 2>/dev/null | grep -q 'stand-in CA$' && rm -rf "$certdir"
   if [ ! -f "$certdir/host.pfx" ]; then
     mkdir -p "$certdir" && cd "$certdir"
-    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=WebServer stand-in CA" \
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=WebServer stand-in CA $(openssl rand -hex 8)" \
       -keyout ca.key -out ca.crt 2>/dev/null
     openssl req -newkey rsa:2048 -nodes -subj "/CN=taobao.com" -keyout host.key -out host.csr 2>/dev/null
     printf 'subjectAltName=DNS:taobao.com,DNS:*.taobao.com,DNS:*.simba.taobao.com,DNS:tmall.com,DNS:*.tmall.com,DNS:ip.cn,DNS:*.ip.cn,DNS:localhost\nextendedKeyUsage=serverAuth\n' > host.ext
