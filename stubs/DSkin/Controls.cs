@@ -1,5 +1,6 @@
 // Stands in for the DSkin WinForms skin library, which is commercial and not served.
 // Each control is its WinForms counterpart; the skin settings are kept but draw nothing.
+using System;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
@@ -148,8 +149,37 @@ namespace DSkin.Controls
         }
     }
 
+    /// <summary>
+    /// Mono's DataGridView maps its columns to the items' properties only when its own DataSource is
+    /// set, not when the BindingSource it shows is given another list, as Windows' does. The forms bind
+    /// the grid to an empty BindingSource and give that its list later, so the grid binds itself anew
+    /// then; otherwise every bound cell stays empty.
+    /// </summary>
     public class DSkinDataGridView : DataGridView
     {
+        private BindingSource _source;
+
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            base.OnDataSourceChanged(e);
+            if (_source != null)
+            {
+                _source.DataSourceChanged -= Source_DataSourceChanged;
+            }
+            _source = DataSource as BindingSource;
+            if (_source != null)
+            {
+                _source.DataSourceChanged += Source_DataSourceChanged;
+            }
+        }
+
+        private void Source_DataSourceChanged(object sender, EventArgs e)
+        {
+            BindingSource source = _source;
+            DataSource = null;
+            DataSource = source;
+        }
+
         public Font ColumnFont { get; set; }
 
         public Color ColumnSelectForeColor { get; set; }
