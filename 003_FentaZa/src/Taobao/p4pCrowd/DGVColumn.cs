@@ -124,12 +124,16 @@ namespace FentaZa.Taobao.p4pCrowd
             List<DGVColumn> columns = obj as List<DGVColumn>;
             if (columns != null)
             {
+                // Mono orders columns of equal DisplayIndex by Index, so setting the indexes one by one
+                // can't put a column before one ahead of it in Columns; each column, in display order,
+                // is put last instead (Mono takes an index past the end and numbers the columns anew).
+                columns.Sort(new DGVColumnComparer());
                 foreach (DGVColumn c in columns)
                 {
                     // Looks up by Name, so names must be unique and still present in the grid; a
                     // missing name gives null here.
                     DataGridViewColumn col = _dgv.Columns[c.ColumnName];
-                    col.DisplayIndex = c.DisplayIndex;
+                    col.DisplayIndex = _dgv.Columns.Count;
                     col.Visible = c.Visible;
                 }
             }
