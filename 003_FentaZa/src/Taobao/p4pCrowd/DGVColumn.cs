@@ -124,16 +124,17 @@ namespace FentaZa.Taobao.p4pCrowd
             List<DGVColumn> columns = obj as List<DGVColumn>;
             if (columns != null)
             {
-                // Mono orders columns of equal DisplayIndex by Index, so setting the indexes one by one
-                // can't put a column before one ahead of it in Columns; each column, in display order,
-                // is put last instead (Mono takes an index past the end and numbers the columns anew).
+                // Mono numbers the columns anew after each change and keeps ties in Columns order, so
+                // there each column, in display order, is put last (an index past the end, which only
+                // Mono takes); the framework shifts the others itself.
+                bool mono = Type.GetType("Mono.Runtime") != null;
                 columns.Sort(new DGVColumnComparer());
                 foreach (DGVColumn c in columns)
                 {
                     // Looks up by Name, so names must be unique and still present in the grid; a
                     // missing name gives null here.
                     DataGridViewColumn col = _dgv.Columns[c.ColumnName];
-                    col.DisplayIndex = _dgv.Columns.Count;
+                    col.DisplayIndex = mono ? _dgv.Columns.Count : c.DisplayIndex;
                     col.Visible = c.Visible;
                 }
             }
