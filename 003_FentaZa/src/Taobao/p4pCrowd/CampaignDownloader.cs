@@ -44,7 +44,7 @@ namespace FentaZa.Taobao.p4pCrowd
             TryPost(url, data, P4pDefine.Encoding, out l_returnHTML);
             // When the response prompts for a check code or login, that is handled and the request
             // is sent exactly once more; a second failure is not retried.
-            if (!ProcessCheckCodeAndLogin(l_returnHTML, url))
+            if (ProcessCheckCodeAndLogin(l_returnHTML, url))
             {
                 TryPost(url, data, P4pDefine.Encoding, out l_returnHTML);
             }
@@ -78,7 +78,7 @@ namespace FentaZa.Taobao.p4pCrowd
             url = "http://subway.simba.taobao.com/campaign/getCampaignDetailInfo.htm?type=";
             data = "sla=json&isAjaxRequest=true&token=" + GlobalVariables.LoginUser.Token + "&_referer=%2Fhome";
             TryPost(url, data, P4pDefine.Encoding, out l_returnHTML);
-            if (!ProcessCheckCodeAndLogin(l_returnHTML, url))
+            if (ProcessCheckCodeAndLogin(l_returnHTML, url))
             {
                 TryPost(url, data, P4pDefine.Encoding, out l_returnHTML);
             }
@@ -141,7 +141,7 @@ namespace FentaZa.Taobao.p4pCrowd
 
             string s;
             TryGet(strUrl, P4pDefine.Encoding, out s);
-            if (!ProcessCheckCodeAndLogin(s, strUrl))
+            if (ProcessCheckCodeAndLogin(s, strUrl))
             {
                 TryGet(strUrl, P4pDefine.Encoding, out s);
             }
@@ -175,7 +175,7 @@ namespace FentaZa.Taobao.p4pCrowd
             string s;
             TryPost(url, data, P4pDefine.Encoding, out s);
 
-            if (!ProcessCheckCodeAndLogin(s, url))
+            if (ProcessCheckCodeAndLogin(s, url))
             {
                 TryPost(url, data, P4pDefine.Encoding, out s);
             }
@@ -215,7 +215,7 @@ namespace FentaZa.Taobao.p4pCrowd
             string s;
             TryPost(url, data, P4pDefine.Encoding, out s);
 
-            if (!ProcessCheckCodeAndLogin(s, url))
+            if (ProcessCheckCodeAndLogin(s, url))
             {
                 TryPost(url, data, P4pDefine.Encoding, out s);
             }
@@ -252,7 +252,7 @@ namespace FentaZa.Taobao.p4pCrowd
             string s;
             TryPost(url, data, P4pDefine.Encoding, out s);
 
-            if (!ProcessCheckCodeAndLogin(s, url))
+            if (ProcessCheckCodeAndLogin(s, url))
             {
                 TryPost(url, data, P4pDefine.Encoding, out s);
             }
@@ -282,7 +282,7 @@ namespace FentaZa.Taobao.p4pCrowd
             string s;
             TryPost(url, data, P4pDefine.Encoding, out s);
 
-            if (!ProcessCheckCodeAndLogin(s, url))
+            if (ProcessCheckCodeAndLogin(s, url))
             {
                 TryPost(url, data, P4pDefine.Encoding, out s);
             }
@@ -310,7 +310,7 @@ namespace FentaZa.Taobao.p4pCrowd
             string s;
             TryPost(url, data, P4pDefine.Encoding, out s);
 
-            if (!ProcessCheckCodeAndLogin(s, url))
+            if (ProcessCheckCodeAndLogin(s, url))
             {
                 TryPost(url, data, P4pDefine.Encoding, out s);
             }

@@ -40,7 +40,7 @@ namespace FentaZa.Taobao.p4pCrowd
 
             // One retry after a check-code or login prompt; whatever text comes back after that is
             // parsed as it is.
-            if (!ProcessCheckCodeAndLogin(s, url))
+            if (ProcessCheckCodeAndLogin(s, url))
             {
                 TryPost(url, data, P4pDefine.Encoding, out s);
             }
