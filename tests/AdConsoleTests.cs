@@ -97,13 +97,21 @@ namespace FentaZa.Tests
         [Fact]
         public void DownloadCampInfo_StoresCampaignsWithTodaysOrTheLastDaysReport()
         {
+            // After the check code is given, the list is asked for once more and the plans land.
+            Start(d => d["session"]["checkCode"] = "k7");
+            new PromptedCampaigns(_db).DownloadCampInfo(false, 0);
+            Assert.Equal(new[] { "11", "12" }, Rows("select campaignId from plans order by campaignId"));
+            _web.Dispose();
+
             Start();
             CampaignDownloader campaigns = new CampaignDownloader(null, null, _db, SysConfig.Proxy);
 
-            // Today's real-time figures: only for the campaigns of type 0.
+            // Today's real-time figures: only for the campaigns of type 0. Each request goes out once.
             campaigns.DownloadCampInfo(true, 0);
             Assert.Equal(new[] { "11|日常|1|" + Day(0) + "|10|1|50", "12|活动|1||||" },
                 Rows("select campaignId, title, onlineState, thedate, impression, click, cost from plans order by campaignId"));
+            string[] sent = File.ReadAllLines(_web.LogFile);
+            Assert.Equal(sent.Distinct(), sent);
 
             // Two days: the day before yesterday through yesterday, for every campaign.
             campaigns.DownloadCampInfo(true, 2);
@@ -246,6 +254,18 @@ namespace FentaZa.Tests
             protected override string AskCheckCode(string url)
             {
                 return Code;
+            }
+        }
+
+        class PromptedCampaigns : CampaignDownloader
+        {
+            internal PromptedCampaigns(DbHelper db) : base(null, null, db, SysConfig.Proxy)
+            {
+            }
+
+            protected override string AskCheckCode(string url)
+            {
+                return "k7";
             }
         }
 
