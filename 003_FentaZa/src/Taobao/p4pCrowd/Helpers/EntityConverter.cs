@@ -15,23 +15,24 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
         internal static List<T> ToList<T>(IDataReader dr)
         {
             List<T> list = new List<T>();
-            PropertyInfo[] properties = GetSettableProperties(typeof(T));
-            while (dr.Read())
-            {
-                list.Add(Build<T>(dr, properties));
-            }
+            Fill(dr, list);
             return list;
         }
 
         internal static SortableBindingList<T> ToSortableBindingList<T>(IDataReader dr)
         {
             SortableBindingList<T> list = new SortableBindingList<T>();
+            Fill(dr, list);
+            return list;
+        }
+
+        private static void Fill<T>(IDataReader dr, ICollection<T> list)
+        {
             PropertyInfo[] properties = GetSettableProperties(typeof(T));
             while (dr.Read())
             {
                 list.Add(Build<T>(dr, properties));
             }
-            return list;
         }
 
         private static T Build<T>(IDataRecord dr, PropertyInfo[] properties)
