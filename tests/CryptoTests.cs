@@ -1,5 +1,5 @@
 using System;
-using System.Security.Cryptography;
+using System.Linq;
 using System.Text;
 using FentaZa.Common;
 using Xunit;
@@ -22,16 +22,17 @@ namespace FentaZa.Tests
         [Fact]
         public void RsaEncryptsWithThePublicExponentAndDecryptsWithThePrivate()
         {
-            RSAParameters key;
-            using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(1024))
-                key = rsa.ExportParameters(true);
-            string n = Convert.ToBase64String(key.Modulus);
+            // A fixed 1024-bit key, under which the first 128-character block below encrypts to a
+            // value whose hex form starts with a zero digit.
+            string n = "4uAIHzHEMSODxB5hte7tL56368dyuauMhoerD2VPjlJ2kLaaT7oSMzo4r2CNl2I4q41CtN52aVViHBU9bbcdET7PyOmavMQh1TXkuotAJN4Qobb36FWf3TpsIeKTNb48lW6XGH1AdzrqXAb1+i+Xl4JqtXJ/mvv+MO2TqSj5JuU=";
+            string d = "uBZiYLVn5RtVGngwfogs6rvVrrn6LA+3iZ1hvq9M20WsMQYJtfFcPTbbseodWZ14MDMB0nLED/oZDoJpgrHXIZTY5Wu1YL0ghGX897bvSqb/uiYT7dHtjuHRYTwdUvJ4Z/pZPB0UPmUoSbp3o5IKuZT7UR6auIjqdrhwQPxQ9oE=";
             FentaZa.Common.RSA helper = new FentaZa.Common.RSA();
+            string text = string.Concat(Enumerable.Repeat("abc=037;", 16)) + string.Concat(Enumerable.Repeat("账号密码", 32));
 
-            string cipher = helper.EncryptString("账号=abc;密码=123", Convert.ToBase64String(key.Exponent), n);
+            string cipher = helper.EncryptString(text, "AQAB", n);
 
-            Assert.Matches("^[0-9A-F]{200,256}$", cipher);
-            Assert.Equal("账号=abc;密码=123", helper.DecryptString(cipher, Convert.ToBase64String(key.D), n));
+            Assert.Matches("^([0-9A-F]{256})+$", cipher);
+            Assert.Equal(text, helper.DecryptString(cipher, d, n));
         }
 
         [Fact]
@@ -40,8 +41,7 @@ namespace FentaZa.Tests
             Assert.Equal("a9993e364706816aba3e25717850c26c9cd0d89d", Hash.SHA1("abc"));
             // Digest bytes 4 to 11 of 900150983cd24fb0d6963f7d28e17f72.
             Assert.Equal("3cd24fb0d6963f7d", Hash.Md516("abc"));
-            // Each byte is written without a leading zero: 90 01 50 ... gives 90150...
-            Assert.Equal("90150983cd24fb0d6963f7d28e17f72", Hash.Md5("abc"));
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Hash.Md5("abc"));
         }
     }
 }

@@ -24,7 +24,7 @@ namespace FentaZa.Common {
 			MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
 			byte[] array = mD5CryptoServiceProvider.ComputeHash(Encoding.UTF8.GetBytes(text));
 			for (int i = 0; i < array.Length; i++) {
-				text2 += array[i].ToString("x");
+				text2 += array[i].ToString("x2");
 			}
 			string result = text2;
 			return result;

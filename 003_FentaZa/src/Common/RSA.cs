@@ -16,21 +16,12 @@ namespace FentaZa.Common
         private string EncryptString(string source, BigInteger d, BigInteger n)
         {
             int length = source.Length;
-            int i = 0;
-            if (length % 128 == 0)
-            {
-                i = length / 128;
-            }
-            else
-            {
-                i = (length / 128) + 1;
-            }
 
             string sourceString = "";
             string resultString = "";
 
             int len = 0;
-            for (int j = 0; j < i; j++)
+            while (length > 0)
             {
                 if (length >= 128)
                 {
@@ -41,14 +32,22 @@ namespace FentaZa.Common
                     len = length;
                 }
 
-                sourceString = source.Substring(j * 128, len);
+                sourceString = source.Substring(source.Length - length, len);
                 byte[] bytes = System.Text.Encoding.Default.GetBytes(sourceString);
+                //多字节字符的块缩到127字节以内，使其小于模数
+                while (bytes.Length > 127 && bytes.Length > len)
+                {
+                    len--;
+                    sourceString = source.Substring(source.Length - length, len);
+                    bytes = System.Text.Encoding.Default.GetBytes(sourceString);
+                }
 
                 BigInteger bits = new BigInteger(bytes);
 
                 //模除（求余）后得到的结果
                 BigInteger mod_result = bits.modPow(d, n);
-                string rslt = mod_result.ToHexString();
+                //每块补足256位十六进制，解密按256位分块
+                string rslt = mod_result.ToHexString().PadLeft(256, '0');
 
                 resultString += rslt;
 
