@@ -62,7 +62,7 @@ namespace FentaZa.Tests
             using (LocalListener web = new LocalListener())
             {
                 web.Reply = r => LocalListener.Answer("200 OK", Encoding.UTF8.GetBytes("ok"));
-                string data = "k=" + new string('v', 2100) + "\\\"";
+                string data = "k=" + new string('v', 2100) + "\\\"\r\nx=1\ny";
                 string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "FentaZa/subway/p4p");
                 string result;
 

@@ -79,9 +79,9 @@ namespace FentaZa.Common
 
                 WaitHandle handle = ar.AsyncWaitHandle;
 
-                // A maxWaitSeconds of zero or less makes this wait time out at once, which kills
-                // curl before anything is read.
-                bool isOK = handle.WaitOne(maxWaitSeconds * 1000, true);
+                // A maxWaitSeconds of zero or less waits without limit, as the wait on the process
+                // below does.
+                bool isOK = handle.WaitOne(maxWaitSeconds <= 0 ? Timeout.Infinite : maxWaitSeconds * 1000, true);
 
                 if (isOK == false)
                 {
@@ -228,7 +228,7 @@ namespace FentaZa.Common
 
                 WaitHandle handle = ar.AsyncWaitHandle;
 
-                bool isOK = handle.WaitOne(maxWaitSeconds * 1000, true);
+                bool isOK = handle.WaitOne(maxWaitSeconds <= 0 ? Timeout.Infinite : maxWaitSeconds * 1000, true);
 
                 if(isOK == false)
                 {
