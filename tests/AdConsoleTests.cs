@@ -240,6 +240,14 @@ namespace FentaZa.Tests
             Assert.Equal("sid=s1; _tb_token_=tk", CookieHelper.GetHeaderString(pipe.GetCookie()));
             LoginUserInfo user = pipe.GetUserInfo();
             Assert.Equal(new[] { "9", "60", "小店", "tk", "1" }, new[] { user.OperId, user.CustId, user.NickName, user.Token, user.LoginType });
+
+            // Each call closes its connection (what is left to the collector is let go first).
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            int open = Directory.GetFiles("/proc/self/fd").Length;
+            pipe.GetCookie();
+            pipe.GetUserInfo();
+            Assert.Equal(open, Directory.GetFiles("/proc/self/fd").Length);
         }
 
         // The targeting download with the user's answer to the check-code dialog.
@@ -286,10 +294,11 @@ namespace FentaZa.Tests
             // A plain answer is left to the caller.
             Assert.False(job.ProcessCheckCodeAndLogin("{\"code\":\"200\",\"result\":[]}", "http://subway.simba.taobao.com/"));
 
-            // 601 (the session's cookies lost): fresh ones come from the companion; without it the job stores nothing.
+            // 601 (the session's cookies lost): fresh ones come from the companion; without it the job keeps the rows it had.
             P4pCookieManager.ClearCookies();
+            _db.ExecuteNonQuery("update AdgroupTargeting set name = 'kept'");
             job.DownloadAdGroupTargeting(11, 21, false, 0);
-            Assert.Empty(Rows("select id from AdgroupTargeting"));
+            Assert.Equal(new[] { "kept", "kept" }, Rows("select name from AdgroupTargeting order by id"));
             _companion = WebServerFixture.StartCompanion(_dataFile);
             job.DownloadAdGroupTargeting(11, 21, false, 0);
             Assert.Equal(new[] { "31", "32" }, Rows("select id from AdgroupTargeting order by id"));

@@ -22,10 +22,9 @@ namespace FentaZa.Taobao.p4pCrowd
         internal void DownloadAdGroupCrowds(long campaignId, long adgroupId,
             bool report, int days)
         {
-            // Existing rows for this ad group are deleted before the fetch, so a failed or empty
-            // fetch leaves the ad group with no audience rows at all.
+            // Existing rows for this ad group are deleted once the console has answered, so a
+            // failed fetch keeps them.
             string sql = "delete from AdgroupCrowds where campaignId = " + campaignId + " and adgroupId = " + adgroupId.ToString();
-            _db.ExecuteNonQuery(sql);
 
             string url = string.Format("http://{0}/itemSearchCrowd/findAdgroupCrowds.htm?adgroupId={1}",
                 "subway.simba.taobao.com", adgroupId);
@@ -53,6 +52,8 @@ namespace FentaZa.Taobao.p4pCrowd
             string title;
             // The title value is parsed out but never used here.
             List<AdgroupCrowdInfo> list = AdGroupCrowdParser.ParseCrowds(html, out title);
+            if (CommonParser.ParseReturnCode(html) == "200")
+                _db.ExecuteNonQuery(sql);
 
             // Report rows are only updated after this step, so the audience rows must be inserted
             // first for the updates below to have rows to match.

@@ -33,10 +33,9 @@ namespace FentaZa.Taobao.p4pCrowd
         /// </summary>
         internal void DownloadAdGroupTargeting(long campaignId, long adgroupId, bool report, int days)
         {
-            // Local rows are cleared before the request is made. If the request or the parse
-            // fails, this ad group is left with no rows rather than with stale ones.
+            // Local rows are cleared once the console has answered. If the request fails, this ad
+            // group keeps the rows it had.
             var strSql = "delete from AdgroupTargeting where campaignId = " + campaignId + " and adgroupId = " + adgroupId;
-            _db.ExecuteNonQuery(strSql);
             var strUrl = "https://" + "subway.simba.taobao.com" + "/adgroupTargeting/findAdgroupTargetingList.htm?adgroupId=" + adgroupId + "&productId=101001005&bizType=1";
             HttpParameterBuilder parameter = new HttpParameterBuilder(P4pDefine.Encoding);
             parameter.AddParameter("sla", "json");
@@ -56,6 +55,10 @@ namespace FentaZa.Taobao.p4pCrowd
             var message = "";
             // The parser's message is not used; only the parsed rows are stored.
             var targetings = AdGroupTargetingParser.ParseAdGroupTargeting(response,out message);
+            if (CommonParser.ParseReturnCode(response) == "200")
+            {
+                _db.ExecuteNonQuery(strSql);
+            }
             foreach (var t in targetings)
             {
                 _db.AddAdgroupTargeting(t);

@@ -45,9 +45,15 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
             }
             catch
             {
-                // The connection is disposed only on failure. If the constructor itself threw,
-                // pipeConn is still null here and this line throws out of the catch.
-                pipeConn.Dispose();
+            }
+            finally
+            {
+                // The connection is disposed on success and on failure; pipeConn is still null if
+                // the constructor itself threw.
+                if (pipeConn != null)
+                {
+                    pipeConn.Dispose();
+                }
             }
 
             return ret;
@@ -93,7 +99,13 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
             }
             catch
             {
-                pipeConn.Dispose();
+            }
+            finally
+            {
+                if (pipeConn != null)
+                {
+                    pipeConn.Dispose();
+                }
             }
 
             return ret;
