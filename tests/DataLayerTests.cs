@@ -211,7 +211,7 @@ namespace FentaZa.Tests
             using (DbHelper db = MemoryDb())
             {
                 string msg;
-                foreach (AdgroupCrowdInfo c in AdGroupCrowdParser.ParseCrowds(@"{""code"":""200"",""result"":{""adGroupCrowdDTOList"":[{""campaignId"":11,""adGroupId"":101,""crowdId"":5,""name"":""人群5"",""maxPrice"":""90""}]}}", out msg))
+                foreach (AdgroupCrowdInfo c in AdGroupCrowdParser.ParseCrowds(@"{""code"":""200"",""result"":{""adGroupCrowdDTOList"":[{""campaignId"":11,""adGroupId"":101,""crowdId"":5,""name"":""人群5"",""maxPrice"":""90"",""tagIdList"":[7,8]}]}}", out msg))
                     db.AddAdgroupCrowd(c);
                 foreach (AdgroupCrowdReport r in AdGroupCrowdParser.ParseCrowdReport(@"{""code"":""200"",""result"":[{""campaignid"":11,""adgroupid"":101,""crowdid"":5,""thedate"":""2015-07-16"",""cost"":""300"",""crowdtitle"":""人群5""}]}"))
                     db.UpdateAdgroupCrowdReport(r);
@@ -221,6 +221,7 @@ namespace FentaZa.Tests
                 AdgroupCrowds crowd = Assert.Single(db.QuerySortableBindingList<AdgroupCrowds>("select * from AdgroupCrowds"));
                 Assert.Equal(5L, crowd.crowdId);
                 Assert.Equal("90", crowd.maxPrice);
+                Assert.Equal("[7,8]", crowd.tagIdList);
                 Assert.Equal("2015-07-18", crowd.thedate);
                 Assert.Equal(40M, crowd.cost);
                 Assert.Equal(2M, crowd.carttotal);

@@ -66,18 +66,17 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
                             info.createTime = o.Value<string>("createTime");
                             info.lastUpdateTime = o.Value<string>("lastUpdateTime");
 
-                            // These fields are read as strings even when the reply holds lists or
-                            // nested values. A non-scalar value here throws instead of being kept.
-                            info.tagIdList = o.Value<string>("tagIdList");
+                            // The list fields keep a list or nested value as its JSON text.
+                            info.tagIdList = o["tagIdList"] is JContainer ? o["tagIdList"].ToString(Newtonsoft.Json.Formatting.None) : o.Value<string>("tagIdList");
                             info.type = o.Value<string>("type");
-                            info.crowdTagList = o.Value<string>("crowdTagList");
-                            info.selectTagOptions = o.Value<string>("selectTagOptions");
+                            info.crowdTagList = o["crowdTagList"] is JContainer ? o["crowdTagList"].ToString(Newtonsoft.Json.Formatting.None) : o.Value<string>("crowdTagList");
+                            info.selectTagOptions = o["selectTagOptions"] is JContainer ? o["selectTagOptions"].ToString(Newtonsoft.Json.Formatting.None) : o.Value<string>("selectTagOptions");
                             info.productId = o.Value<string>("productId");
 
                             info.max = o.Value<string>("max");
                             info.min = o.Value<string>("min");
                             info.crowdEstimateSum = o.Value<string>("crowdEstimateSum");
-                            info.adGroupCrowdList = o.Value<string>("adGroupCrowdList");
+                            info.adGroupCrowdList = o["adGroupCrowdList"] is JContainer ? o["adGroupCrowdList"].ToString(Newtonsoft.Json.Formatting.None) : o.Value<string>("adGroupCrowdList");
                             info.isDefaultPrice = o.Value<string>("isDefaultPrice");
                             info.maxPrice = o.Value<string>("maxPrice");
                             info.displayMaxPrice = o.Value<string>("displayMaxPrice");
