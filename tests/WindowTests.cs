@@ -129,6 +129,8 @@ insert into AdgroupTargeting(campaignId,adgroupId,id,name,onlineStatus,discount)
             public T Open<T>(string button) where T : Form
             {
                 Click(Main, button);
+                // On after the window's Load: its workers may touch its controls only through Invoke.
+                Control.CheckForIllegalCrossThreadCalls = true;
                 return Main.OwnedForms.OfType<T>().Single();
             }
 
@@ -185,6 +187,7 @@ insert into AdgroupTargeting(campaignId,adgroupId,id,name,onlineStatus,discount)
                 Click(f, "btnStart");
                 Await(f, "_thread");
 
+                Assert.Equal("下载完成！", Get<Label>(f, "lblMsg").Text);
                 Assert.Equal(new[] { "日常推广", "新品推广" }, s.Db.QueryResult("select title from plans order by campaignId").Rows.Cast<DataRow>().Select(r => r[0]));
                 Assert.Equal(new[] { "碎花连衣裙", "补水面膜" }, s.Db.QueryResult("select title from adgroups order by adGroupId").Rows.Cast<DataRow>().Select(r => r[0]));
                 Dictionary<long, DataRow> crowds = LocalCrowds(s);
@@ -204,6 +207,7 @@ insert into AdgroupTargeting(campaignId,adgroupId,id,name,onlineStatus,discount)
                 Click(f, "btnDownload");
                 Await(f, "_thread");
 
+                Assert.True(Get<Button>(f, "btnDownload").Enabled);
                 Assert.Equal(new long[] { 33 }, LocalCrowds(s).Keys);
                 Assert.Equal("雨", LocalCrowds(s)[33]["name"]);
             }
@@ -232,6 +236,11 @@ insert into AdgroupTargeting(campaignId,adgroupId,id,name,onlineStatus,discount)
                 Click(f, "btnModifyPrice");
                 Await(f, "_thread3");
                 Assert.Equal("145", LocalCrowds(s)[33]["discount"]);
+                // A premium that is not a whole number starts nothing; the button stays usable.
+                Get<TextBox>(f, "txtPrice").Text = "";
+                Click(f, "btnModifyPrice");
+                Await(f, "_thread3");
+                Assert.True(Get<Button>(f, "btnModifyPrice").Enabled);
 
                 // The delete starts behind a confirmation box: its work is started as the Yes button does.
                 Tick<AdgroupTargetingExt>(f, t => t.id == 32);

@@ -25,6 +25,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         Thread _thread1;    //参与推广
         Thread _thread2;    //暂停推广
         Thread _thread3;    //修改溢价
+        int _price;         //溢价
 
         public frmAdGroupCrowdManage(DbHelper db)
         {
@@ -37,10 +38,6 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
 
         private void frmAdGroupCrowdManage_Load(object sender, EventArgs e)
         {
-            // The worker threads started by the action buttons set Enabled and the progress bar
-            // directly. This switch stops WinForms from raising the cross-thread check for those
-            // calls.
-            CheckForIllegalCrossThreadCalls = false;
             toolStripProgressBar1.Visible = false;
 
             // This overrides the BackColor set in the designer.
@@ -207,6 +204,9 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         /// <param name="e"></param>
         private void btnStart_Click(object sender, EventArgs e)
         {
+            // Only this action's button is disabled while its thread runs. It is disabled here, on
+            // the UI thread, before the thread starts.
+            btnStart.Enabled = false;
             _thread1 = new Thread(new ThreadStart(StartCrowd));
             _thread1.Start();
         }
@@ -216,8 +216,6 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         /// </summary>
         private void StartCrowd()
         {
-            // Only this action's button is disabled while its thread runs.
-            btnStart.Enabled = false;
             // The ticked entries are copied before any request is sent. Ticks changed during the
             // run do not alter this batch. If nothing is ticked, the loop is skipped and "完成" is
             // shown at once.
@@ -229,15 +227,24 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
                     checkedList.Add(exp);
                 }
             }
-            toolStripProgressBar1.Minimum = 0;
-            toolStripProgressBar1.Maximum = checkedList.Count;
-            toolStripProgressBar1.Visible = true;
+            Invoke(new ThreadStart(delegate
+            {
+                toolStripProgressBar1.Minimum = 0;
+                toolStripProgressBar1.Maximum = checkedList.Count;
+                toolStripProgressBar1.Visible = true;
+            }));
             for (int i = 0; i < checkedList.Count; i++)
             {
                 AdgroupTargetingExt exp = checkedList[i];
                 string msg = string.Format("参与推广，进度 {0}/{1}", (i + 1), checkedList.Count);
                 SetMessage(msg);
-                toolStripProgressBar1.Value = i + 1;
+                // The four actions share the bar and may run together, so each sets its maximum
+                // again with its value.
+                Invoke(new ThreadStart(delegate
+                {
+                    toolStripProgressBar1.Maximum = checkedList.Count;
+                    toolStripProgressBar1.Value = i + 1;
+                }));
 
                 // The trailing 1 is the same state written locally on success. StopCrowd passes 0
                 // in both places.
@@ -254,14 +261,14 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
                 Thread.Sleep(GlobalVariables.WaitMilliseconds);
             }
             SetMessage("完成");
-            toolStripProgressBar1.Visible = false;
-            btnStart.Enabled = true;
 
             // The reload runs on the UI thread because it replaces the grid's data source. It
             // comes after the loop so the grid shows the states just written to the local
             // database.
             Invoke(new ThreadStart(delegate
             {
+                toolStripProgressBar1.Visible = false;
+                btnStart.Enabled = true;
                 BindData();
             }));
         }
@@ -273,6 +280,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         /// <param name="e"></param>
         private void btnStop_Click(object sender, EventArgs e)
         {
+            btnStop.Enabled = false;
             _thread2 = new Thread(new ThreadStart(StopCrowd));
             _thread2.Start();
         }
@@ -282,7 +290,6 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         /// </summary>
         private void StopCrowd()
         {
-            btnStop.Enabled = false;
             List<AdgroupTargetingExt> checkedList = new List<AdgroupTargetingExt>();
             foreach (AdgroupTargetingExt exp in _list)
             {
@@ -291,15 +298,22 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
                     checkedList.Add(exp);
                 }
             }
-            toolStripProgressBar1.Minimum = 0;
-            toolStripProgressBar1.Maximum = checkedList.Count;
-            toolStripProgressBar1.Visible = true;
+            Invoke(new ThreadStart(delegate
+            {
+                toolStripProgressBar1.Minimum = 0;
+                toolStripProgressBar1.Maximum = checkedList.Count;
+                toolStripProgressBar1.Visible = true;
+            }));
             for (int i = 0; i < checkedList.Count; i++)
             {
                 AdgroupTargetingExt exp = checkedList[i];
                 string msg = string.Format("暂停推广，进度 {0}/{1}", (i + 1), checkedList.Count);
                 SetMessage(msg);
-                toolStripProgressBar1.Value = i + 1;
+                Invoke(new ThreadStart(delegate
+                {
+                    toolStripProgressBar1.Maximum = checkedList.Count;
+                    toolStripProgressBar1.Value = i + 1;
+                }));
 
                 bool ret = _downloader.updateAdgroupTargeting(exp.campaignId, exp.adgroupId, "101001005", new List<long> { exp.id }, 0);
                 if (ret)
@@ -310,11 +324,11 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
                 Thread.Sleep(GlobalVariables.WaitMilliseconds);
             }
             SetMessage("完成");
-            toolStripProgressBar1.Visible = false;
-            btnStop.Enabled = true;
 
             Invoke(new ThreadStart(delegate
             {
+                toolStripProgressBar1.Visible = false;
+                btnStop.Enabled = true;
                 BindData();
             }));
         }
@@ -326,6 +340,13 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         /// <param name="e"></param>
         private void btnModifyPrice_Click(object sender, EventArgs e)
         {
+            // The premium is read here; text that is not a whole number starts nothing.
+            if (!int.TryParse(txtPrice.Text, out _price))
+            {
+                SetMessage("溢价请输入整数");
+                return;
+            }
+            btnModifyPrice.Enabled = false;
             _thread3 = new Thread(new ThreadStart(ModifyPrice));
             _thread3.Start();
         }
@@ -335,7 +356,6 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         /// </summary>
         private void ModifyPrice()
         {
-            btnModifyPrice.Enabled = false;
             List<AdgroupTargetingExt> checkedList = new List<AdgroupTargetingExt>();
             foreach (AdgroupTargetingExt exp in _list)
             {
@@ -345,19 +365,26 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
                 }
             }
 
-            toolStripProgressBar1.Minimum = 0;
-            toolStripProgressBar1.Maximum = checkedList.Count;
-            toolStripProgressBar1.Visible = true;
+            Invoke(new ThreadStart(delegate
+            {
+                toolStripProgressBar1.Minimum = 0;
+                toolStripProgressBar1.Maximum = checkedList.Count;
+                toolStripProgressBar1.Visible = true;
+            }));
             // This turns the entered premium back into the stored form that the formatter
-            // reverses. For example, "30" becomes 130. txtPrice must hold an integer. It is read
-            // once, before the loop, so every ticked entry gets the same value.
-            int value = 100 + Convert.ToInt32(txtPrice.Text);
+            // reverses. For example, "30" becomes 130. The click read it from txtPrice once, before
+            // the thread started, so every ticked entry gets the same value.
+            int value = 100 + _price;
             for (int i = 0; i < checkedList.Count; i++)
             {
                 AdgroupTargetingExt exp = checkedList[i];
                 string msg = string.Format("修改溢价，进度 {0}/{1}", (i + 1), checkedList.Count);
                 SetMessage(msg);
-                toolStripProgressBar1.Value = i + 1;
+                Invoke(new ThreadStart(delegate
+                {
+                    toolStripProgressBar1.Maximum = checkedList.Count;
+                    toolStripProgressBar1.Value = i + 1;
+                }));
 
                 bool ret = _downloader.updateAdgroupTargetingDiscount(exp.campaignId, exp.adgroupId, "101001005", new List<KeyValuePair<long, int>> { new KeyValuePair<long, int>(exp.id, value) });
                 if (ret)
@@ -367,11 +394,11 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
                 Thread.Sleep(GlobalVariables.WaitMilliseconds);
             }
             SetMessage("完成");
-            toolStripProgressBar1.Visible = false;
-            btnModifyPrice.Enabled = true;
 
             Invoke(new ThreadStart(delegate
             {
+                toolStripProgressBar1.Visible = false;
+                btnModifyPrice.Enabled = true;
                 BindData();
             }));
         }
@@ -421,6 +448,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             // Deletion runs only after the user confirms with Yes.
             if (MessageBox.Show("确定删除勾选的人群数据包？删除将无法恢复！", "确认删除", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
             {
+                btnDelete.Enabled = false;
                 _threadDelete = new Thread(new ThreadStart(DeleteCrowd));
                 _threadDelete.Start();
             }
@@ -433,7 +461,6 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         /// </summary>
         private void DeleteCrowd()
         {
-            btnDelete.Enabled = false;
             List<AdgroupTargetingExt> checkedList = new List<AdgroupTargetingExt>();
             foreach (AdgroupTargetingExt exp in _list)
             {
@@ -442,15 +469,22 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
                     checkedList.Add(exp);
                 }
             }
-            toolStripProgressBar1.Minimum = 0;
-            toolStripProgressBar1.Maximum = checkedList.Count;
-            toolStripProgressBar1.Visible = true;
+            Invoke(new ThreadStart(delegate
+            {
+                toolStripProgressBar1.Minimum = 0;
+                toolStripProgressBar1.Maximum = checkedList.Count;
+                toolStripProgressBar1.Visible = true;
+            }));
             for (int i = 0; i < checkedList.Count; i++)
             {
                 AdgroupTargetingExt exp = checkedList[i];
                 string msg = string.Format("删除搜索人群，进度 {0}/{1}", (i + 1), checkedList.Count);
                 SetMessage(msg);
-                toolStripProgressBar1.Value = i + 1;
+                Invoke(new ThreadStart(delegate
+                {
+                    toolStripProgressBar1.Maximum = checkedList.Count;
+                    toolStripProgressBar1.Value = i + 1;
+                }));
 
                 bool ret = _downloader.deleteAdgroupTargeting(exp.campaignId, exp.adgroupId, "101001005", new List<long> { exp.id });
                 if (ret)
@@ -463,13 +497,29 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
                 Thread.Sleep(GlobalVariables.WaitMilliseconds);
             }
             SetMessage("删除完成");
-            toolStripProgressBar1.Visible = false;
-            btnDelete.Enabled = true;
 
             Invoke(new ThreadStart(delegate
             {
+                toolStripProgressBar1.Visible = false;
+                btnDelete.Enabled = true;
                 BindData();
             }));
+        }
+
+        /// <summary>
+        /// Closing the window aborts the unfinished actions so their threads do not invoke on the
+        /// disposed window.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            foreach (Thread thread in new Thread[] { _thread1, _thread2, _thread3, _threadDelete })
+            {
+                if (thread != null && thread.IsAlive)
+                {
+                    thread.Abort();
+                }
+            }
+            base.OnFormClosed(e);
         }
     }
 }

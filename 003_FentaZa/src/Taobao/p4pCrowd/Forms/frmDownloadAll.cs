@@ -44,12 +44,12 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         // 更新消息
         private void SetMessage(string msg)
         {
-            // Locking on the label only serialises callers of this method; it does not marshal the
-            // update onto the UI thread.
-            lock (lblMsg)
+            // Invoke marshals the update onto the UI thread and blocks the worker until the label
+            // is set.
+            Invoke(new ThreadStart(delegate
             {
                 lblMsg.Text = msg;
-            }
+            }));
         }
 
         // 初始化商品状态下拉框
@@ -89,9 +89,6 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         // 窗口加载时回调
         private void frmDownloadAll_Load(object sender, EventArgs e)
         {
-            // Every progress and message update below runs on the worker thread, so cross-thread
-            // checks are switched off for the whole form before any work starts.
-            CheckForIllegalCrossThreadCalls = false;
             Color bk = Color.FromArgb(180, 200, 221);
             this.BackColor = bk;
             progressBar1.Visible = false;
@@ -133,83 +130,124 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         // 开始获取数据工作
         private void StartWork(object obj)
         {
-            SetMessage("正在下载推广计划");
-            progressBar1.Maximum = 1;
-            progressBar1.Value = 0;
-            progressBar1.Visible = true;
-            // The day count and filter state are read once on the worker and reused for every
-            // call; changing the combo boxes mid-run has no effect until the next start.
-            int days = Convert.ToInt32(checkDays.SelectedValue);
-            _campHelper.DownloadCampInfo(checkReport.Checked,days);
-
-            progressBar1.Value = 1;
-            Thread.Sleep(GlobalVariables.WaitMilliseconds);
-
-            // 下载推广组
-            string state = checkState.SelectedValue.ToString();
-            SetMessage("正在下载宝贝");
-            // Campaigns are read back from the local table that DownloadCampInfo has just filled,
-            // so the ad-group pass covers exactly what the first step stored.
-            string sql = "select campaignId,title from plans";
-            DataTable tblOfCamp = _db.QueryResult(sql);
-
-            // With zero campaigns or ad groups the maximum becomes 0 and the loop body never runs,
-            // so Value is never set past the maximum.
-            progressBar1.Maximum = tblOfCamp.Rows.Count;
-            progressBar1.Value = 0;
-            for (int i = 0; i < tblOfCamp.Rows.Count; i++)
+            try
             {
-                SetMessage(string.Format("正下载宝贝，进度{0}/{1}",
-                    i + 1, tblOfCamp.Rows.Count));
-                progressBar1.Value = i + 1;
-                string campId = tblOfCamp.Rows[i]["campaignId"].ToString();
-                _adgroupHelper.DownloadAdGroups(campId, "", state,days, checkReport.Checked,true);
-            }
-
-            sql = "select campaignId,adGroupId from adgroups";
-            DataTable allAdGroups = _db.QueryResult(sql);
-
-            SetMessage("正在下载搜索人群");
-            List<KeyValuePair<long,long>> lst = new List<KeyValuePair<long, long>>();
-            for (int i = 0; i < allAdGroups.Rows.Count; i++)
-            {
-                // The casts to long require campaignId and adGroupId to come back from the
-                // database as Int64; any other stored type throws an InvalidCastException here and
-                // ends the worker.
-                lst.Add(new KeyValuePair<long, long>(
-                    (long)allAdGroups.Rows[i]["campaignId"],
-                    (long)allAdGroups.Rows[i]["adGroupId"]));
-            }
-
-            progressBar1.Maximum = lst.Count;
-
-            for (int i = 0; i < lst.Count; i++)
-            {
-                SetMessage(string.Format("正在下载搜索人群，进度{0}/{1}",
-                    i + 1, lst.Count));
-                progressBar1.Value = i + 1;
-                
-                _targetingDownloader.DownloadAdGroupTargeting(lst[i].Key, lst[i].Value, checkReport.Checked,days);
-
-                // Each targeting call waits at least 1500 ms. With
-                // GlobalVariables.WaitMilliseconds at 500 the wait is still 1500, so 200 ad groups
-                // take at least 300 seconds of sleep alone.
-                int waitTime = GlobalVariables.WaitMilliseconds;
-                if (waitTime < 1500)
+                SetMessage("正在下载推广计划");
+                // The day count and filter state are read once, on the UI thread, and reused for
+                // every call; changing the combo boxes mid-run has no effect until the next start.
+                // The report box is read again for each call.
+                int days = 0;
+                string state = null;
+                bool report = false;
+                Invoke(new ThreadStart(delegate
                 {
-                    waitTime = 1500;
-                }
-                Thread.Sleep(waitTime);
-            }
-            SetMessage("下载完成！");
-            progressBar1.Minimum = 0;
-            progressBar1.Maximum = 0;
-            progressBar1.Value = 0;
-            progressBar1.Visible = false;
+                    progressBar1.Maximum = 1;
+                    progressBar1.Value = 0;
+                    progressBar1.Visible = true;
+                    days = Convert.ToInt32(checkDays.SelectedValue);
+                    report = checkReport.Checked;
+                }));
+                _campHelper.DownloadCampInfo(report,days);
 
-            // Start is enabled again only on normal completion or through Stop; if an exception
-            // ends the worker, the button stays disabled.
-            this.btnStart.Enabled = true;
+                Invoke(new ThreadStart(delegate
+                {
+                    progressBar1.Value = 1;
+                    state = checkState.SelectedValue.ToString();
+                }));
+                Thread.Sleep(GlobalVariables.WaitMilliseconds);
+
+                // 下载推广组
+                SetMessage("正在下载宝贝");
+                // Campaigns are read back from the local table that DownloadCampInfo has just filled,
+                // so the ad-group pass covers exactly what the first step stored.
+                string sql = "select campaignId,title from plans";
+                DataTable tblOfCamp = _db.QueryResult(sql);
+
+                // With zero campaigns or ad groups the maximum becomes 0 and the loop body never runs,
+                // so Value is never set past the maximum.
+                Invoke(new ThreadStart(delegate
+                {
+                    progressBar1.Maximum = tblOfCamp.Rows.Count;
+                    progressBar1.Value = 0;
+                }));
+                for (int i = 0; i < tblOfCamp.Rows.Count; i++)
+                {
+                    SetMessage(string.Format("正下载宝贝，进度{0}/{1}",
+                        i + 1, tblOfCamp.Rows.Count));
+                    Invoke(new ThreadStart(delegate
+                    {
+                        progressBar1.Value = i + 1;
+                        report = checkReport.Checked;
+                    }));
+                    string campId = tblOfCamp.Rows[i]["campaignId"].ToString();
+                    _adgroupHelper.DownloadAdGroups(campId, "", state,days, report,true);
+                }
+
+                sql = "select campaignId,adGroupId from adgroups";
+                DataTable allAdGroups = _db.QueryResult(sql);
+
+                SetMessage("正在下载搜索人群");
+                List<KeyValuePair<long,long>> lst = new List<KeyValuePair<long, long>>();
+                for (int i = 0; i < allAdGroups.Rows.Count; i++)
+                {
+                    // The casts to long require campaignId and adGroupId to come back from the
+                    // database as Int64; any other stored type throws an InvalidCastException here and
+                    // ends the worker.
+                    lst.Add(new KeyValuePair<long, long>(
+                        (long)allAdGroups.Rows[i]["campaignId"],
+                        (long)allAdGroups.Rows[i]["adGroupId"]));
+                }
+
+                Invoke(new ThreadStart(delegate
+                {
+                    progressBar1.Maximum = lst.Count;
+                }));
+
+                for (int i = 0; i < lst.Count; i++)
+                {
+                    SetMessage(string.Format("正在下载搜索人群，进度{0}/{1}",
+                        i + 1, lst.Count));
+                    Invoke(new ThreadStart(delegate
+                    {
+                        progressBar1.Value = i + 1;
+                        report = checkReport.Checked;
+                    }));
+                
+                    _targetingDownloader.DownloadAdGroupTargeting(lst[i].Key, lst[i].Value, report,days);
+
+                    // Each targeting call waits at least 1500 ms. With
+                    // GlobalVariables.WaitMilliseconds at 500 the wait is still 1500, so 200 ad groups
+                    // take at least 300 seconds of sleep alone.
+                    int waitTime = GlobalVariables.WaitMilliseconds;
+                    if (waitTime < 1500)
+                    {
+                        waitTime = 1500;
+                    }
+                    Thread.Sleep(waitTime);
+                }
+                SetMessage("下载完成！");
+                Invoke(new ThreadStart(delegate
+                {
+                    progressBar1.Minimum = 0;
+                    progressBar1.Maximum = 0;
+                    progressBar1.Value = 0;
+                    progressBar1.Visible = false;
+
+                    // Start is enabled again on completion, through Stop, or after an error below.
+                    this.btnStart.Enabled = true;
+                }));
+            }
+            catch (Exception ex) when (!(ex is ThreadAbortException))
+            {
+                // An error ends this run only: it is shown and Start is enabled again. An abort
+                // from Stop or from closing the window is left alone.
+                SetMessage("下载出错：" + ex.Message);
+                Invoke(new ThreadStart(delegate
+                {
+                    progressBar1.Visible = false;
+                    this.btnStart.Enabled = true;
+                }));
+            }
         }
 
         // 窗口关闭时回调

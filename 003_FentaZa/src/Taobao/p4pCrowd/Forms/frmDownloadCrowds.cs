@@ -41,11 +41,6 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
 
         private void frmAdGroupCrowdManage_Load(object sender, EventArgs e)
         {
-            // StartWork reads ddlDays and checkReport and sets btnDownload and the progress bar
-            // directly from its worker thread. With this check off, those calls are not stopped
-            // with an InvalidOperationException.
-            CheckForIllegalCrossThreadCalls = false;
-
             toolStripProgressBar1.Visible = false;
 
             Color back = Color.FromArgb(180, 200, 221);
@@ -181,6 +176,9 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
 
         private void btnDownload_Click(object sender, EventArgs e)
         {
+            // The button is disabled here, before the thread starts, so a quick second click
+            // cannot start a second run.
+            this.btnDownload.Enabled = false;
             _thread = new Thread(new ThreadStart(this.StartWork));
             _thread.Start();
         }
@@ -192,9 +190,6 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         /// </summary>
         private void StartWork()
         {
-            // The button is disabled only once the thread is running, so a quick second click can
-            // start a second run.
-            this.btnDownload.Enabled = false;
             List<adgroupsExt> checkList = new List<adgroupsExt>();
             foreach (adgroupsExt row in _list)
             {
@@ -203,12 +198,17 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
                     checkList.Add(row);
                 }
             }
-            this.toolStripProgressBar1.Minimum = 0;
-            this.toolStripProgressBar1.Maximum = checkList.Count;
-            this.toolStripProgressBar1.Visible = true;
-
-            // The day count is read once per run. checkReport is read again for every group.
-            int days = Convert.ToInt32(this.ddlDays.SelectedValue);
+            // The controls are read and set on the UI thread. The day count is read once per run.
+            // checkReport is read again for every group.
+            int days = 0;
+            bool report = false;
+            this.Invoke(new ThreadStart(delegate
+            {
+                this.toolStripProgressBar1.Minimum = 0;
+                this.toolStripProgressBar1.Maximum = checkList.Count;
+                this.toolStripProgressBar1.Visible = true;
+                days = Convert.ToInt32(this.ddlDays.SelectedValue);
+            }));
             for (int i = 0; i < checkList.Count; i++)
             {
                 adgroupsExt row = checkList[i];
@@ -216,16 +216,33 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
                 this.SetMessage(msg);
                 // i + 1 runs from 1 to Count, so it never exceeds Maximum. For example, 5 groups
                 // gives 1..5.
-                this.toolStripProgressBar1.Value = i + 1;
+                this.Invoke(new ThreadStart(delegate
+                {
+                    this.toolStripProgressBar1.Value = i + 1;
+                    report = this.checkReport.Checked;
+                }));
 
-                _downloader.DownloadAdGroupTargeting(row.campaignId, row.adGroupId, this.checkReport.Checked, days);
+                _downloader.DownloadAdGroupTargeting(row.campaignId, row.adGroupId, report, days);
 
                 // The pause also follows the last group, so a run of n groups waits n times.
                 Thread.Sleep(GlobalVariables.WaitMilliseconds);
             }
             this.SetMessage("搜索人群下载完毕");
-            this.toolStripProgressBar1.Visible = false;
-            this.btnDownload.Enabled = true;
+            this.Invoke(new ThreadStart(delegate
+            {
+                this.toolStripProgressBar1.Visible = false;
+                this.btnDownload.Enabled = true;
+            }));
+        }
+
+        private void frmDownloadCrowds_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // Closing the window aborts an unfinished download so the worker does not invoke on
+            // the disposed window.
+            if (_thread != null && _thread.IsAlive)
+            {
+                _thread.Abort();
+            }
         }
 
         #region FormCode
@@ -990,6 +1007,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             this.Name = "frmDownloadCrowds";
             this.ShowSystemButtons = false;
             this.Text = "frmAdGroupCrowdManage";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmDownloadCrowds_FormClosed);
             this.Load += new System.EventHandler(this.frmAdGroupCrowdManage_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();

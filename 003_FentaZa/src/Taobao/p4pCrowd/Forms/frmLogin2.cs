@@ -32,6 +32,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms {
         private TextBox txtUrl;
         private ToolStripStatusLabel toolStripStatusLabel1;
         private readonly string _filename = AppDomain.CurrentDomain.BaseDirectory + "user2.dat";
+        private static readonly object _startLock = new object();
         private IContainer components = null;
 
         public frmLogin2() {
@@ -220,10 +221,15 @@ namespace FentaZa.Taobao.p4pCrowd.Forms {
 
                 GlobalVariables.LoginUser = loginUserInfo;
 
-                // The flag is set before Invoke so a second check thread, from the home page and
-                // the button together, won't open a second main window.
-                if (!GlobalVariables.MainFormStarted) {
+                // The flag is tested and set under one lock, before Invoke, so a second check
+                // thread, from the home page and the button together, won't open a second main
+                // window.
+                bool start;
+                lock (_startLock) {
+                    start = !GlobalVariables.MainFormStarted;
                     GlobalVariables.MainFormStarted = true;
+                }
+                if (start) {
                     // The session cookies are replaced, not merged, before the main window uses
                     // them.
                     P4pCookieManager.ClearCookies();
