@@ -40,6 +40,11 @@ namespace FentaZa.Tests
             public int Count { get; set; }
         }
 
+        class NullableRow
+        {
+            public int? Count { get; set; }
+        }
+
         [Fact]
         public void TablesGetMissingColumnsAndAreMadeFromLists()
         {
@@ -53,6 +58,10 @@ namespace FentaZa.Tests
             DataTable rows = DataTableHelper.ToDataTable<Row>(new List<Row> { new Row { Name = "x", Count = 2 }, new Row { Name = "y" } });
             Assert.Equal(new[] { typeof(string), typeof(int) }, rows.Columns.Cast<DataColumn>().Select(c => c.DataType));
             Assert.Equal(new object[] { "x", 2, "y", 0 }, rows.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
+
+            DataTable nullable = DataTableHelper.ToDataTable<NullableRow>(new List<NullableRow> { new NullableRow { Count = 2 }, new NullableRow() });
+            Assert.Equal(typeof(int), nullable.Columns["Count"].DataType);
+            Assert.Equal(new object[] { 2, DBNull.Value }, nullable.Rows.Cast<DataRow>().Select(r => r["Count"]));
         }
 
         [Fact]
@@ -65,6 +74,25 @@ namespace FentaZa.Tests
             Assert.Equal(Encoding.Default.GetBytes("第一行\r\n第二行"), File.ReadAllBytes(file));
             Assert.Equal("第一行", FileHelper.ReadFirstLine(file));
             Assert.Equal("第一行\r\n第二行", FileHelper.ReadTextFile(file));
+
+            // Files another reader holds open, sharing only reading, are read all the same.
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(file);
+            try
+            {
+                File.Copy(file, "name");
+                using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+                using (new FileStream("name", FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    Assert.Equal("第一行", FileHelper.ReadFirstLine(file));
+                    Assert.Equal("第一行\r\n第二行", FileHelper.ReadTextFile(file));
+                    Assert.Equal("第一行", CommonHelper.GetSoftName());
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+            }
             FileHelper.TryDeleteFile(file);
             Assert.False(File.Exists(file));
             FileHelper.TryDeleteFile(file);
@@ -73,15 +101,16 @@ namespace FentaZa.Tests
         }
 
         [Fact]
-        public void ComparersCompareAsTheirTypeAndTakeUnparsableTextAsZero()
+        public void ComparersCompareAsTheirTypeAndTakeUnparsableTextAsTheLeast()
         {
             Assert.True(StringComparer2.CompareAsInt32("10", "9") > 0);
             Assert.True(StringComparer2.CompareAsString("10", "9") < 0);
             Assert.True(StringComparer2.CompareAsInt64("9999999999", "10") > 0);
             Assert.True(StringComparer2.CompareAsDecimal("1.5", "1.25") > 0);
             Assert.True(StringComparer2.CompareAsDateTime("2020-01-10", "2020-01-02") > 0);
-            Assert.Equal(0, StringComparer2.CompareAsInt32("abc", "0"));
-            Assert.True(StringComparer2.CompareAsInt64("abc", "-1") > 0);
+            Assert.True(StringComparer2.CompareAsInt32("abc", "-1") < 0);
+            Assert.True(StringComparer2.CompareAsInt64("abc", "-1") < 0);
+            Assert.True(StringComparer2.CompareAsDecimal("", "-1.5") < 0);
         }
 
         [Fact]

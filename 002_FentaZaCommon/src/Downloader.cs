@@ -95,25 +95,27 @@ namespace FentaZa.Common
         {
             try
             {
-                var wb = new WebBrowser();
-                wb.Navigate("about:blank");
-                while (wb.IsBusy)
+                using (var wb = new WebBrowser())
                 {
-                    Application.DoEvents();
+                    wb.Navigate("about:blank");
+                    while (wb.IsBusy)
+                    {
+                        Application.DoEvents();
+                    }
+                    object document = wb.Document.Window.DomWindow;
+
+                    Type typeDocument = document.GetType();
+
+                    object objNavigator = typeDocument.InvokeMember("navigator",
+                        BindingFlags.GetProperty, null, document, null);
+
+                    Type typeNavigator = objNavigator.GetType();
+                    object useragent = typeNavigator.InvokeMember("userAgent",
+                        BindingFlags.GetProperty, null, objNavigator, null);
+                    string userAgentStr = useragent.ToString();
+                    userAgentStr = StringHelper.TrimWebHeaderBadChars(userAgentStr);
+                    _SysIeUserAgent = userAgentStr;
                 }
-                object document = wb.Document.Window.DomWindow;
-
-                Type typeDocument = document.GetType();
-
-                object objNavigator = typeDocument.InvokeMember("navigator",
-                    BindingFlags.GetProperty, null, document, null);
-
-                Type typeNavigator = objNavigator.GetType();
-                object useragent = typeNavigator.InvokeMember("userAgent",
-                    BindingFlags.GetProperty, null, objNavigator, null);
-                string userAgentStr = useragent.ToString();
-                userAgentStr = StringHelper.TrimWebHeaderBadChars(userAgentStr);
-                _SysIeUserAgent = userAgentStr;
             }
             catch { }
         }

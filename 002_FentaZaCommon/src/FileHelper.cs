@@ -20,7 +20,7 @@ namespace FentaZa.Common
             {
                 try
                 {
-                    using (FileStream fs = File.Open(filename, FileMode.Open))
+                    using (FileStream fs = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         using (StreamReader sr = new StreamReader(fs, Encoding.Default))
                         {
@@ -45,7 +45,7 @@ namespace FentaZa.Common
             {
                 try
                 {
-                    using (FileStream fs = File.Open(filename, FileMode.Open))
+                    using (FileStream fs = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         using (StreamReader sr = new StreamReader(fs, Encoding.Default))
                         {

@@ -14,7 +14,7 @@ namespace FentaZa.Common
             {
                 try
                 {
-                    using (FileStream fs = File.Open("name", FileMode.Open))
+                    using (FileStream fs = File.Open("name", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         using (StreamReader reader = new StreamReader(fs, Encoding.Default))
                         {

@@ -44,7 +44,7 @@ namespace FentaZa.Common
             for (int i = 0; i < properties.Count; i++)
             {
                 PropertyDescriptor prop = properties[i];
-                table.Columns.Add(prop.Name, prop.PropertyType);
+                table.Columns.Add(prop.Name, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
             }
             object[] values = new object[properties.Count];
             foreach (T item in data)

@@ -35,7 +35,7 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
                 {
                     //读取文件内容
                     string fileContent = "";
-                    using (FileStream fs = File.Open("oem", FileMode.Open))
+                    using (FileStream fs = File.Open("oem", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         // The file is read with the system's default ANSI code page.
                         using (StreamReader sr = new StreamReader(fs, Encoding.Default))
