@@ -51,8 +51,8 @@ namespace FentaZa.Common
         public static double ToTimeStampMilliseconds(DateTime dt)
         {
             double ts = 0;
-            DateTime startDt = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            TimeSpan ts1 = dt - startDt;
+            DateTime startDt = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            TimeSpan ts1 = dt.ToUniversalTime() - startDt;
             ts = ts1.TotalMilliseconds;
 
             return ts;
@@ -65,8 +65,8 @@ namespace FentaZa.Common
         {
             double ts = 0;
 
-            DateTime startDt = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            TimeSpan ts1 = dt - startDt;
+            DateTime startDt = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            TimeSpan ts1 = dt.ToUniversalTime() - startDt;
             ts = ts1.TotalSeconds;
 
             return ts;
@@ -79,8 +79,8 @@ namespace FentaZa.Common
         {
             DateTime dt = DateTime.MinValue;
 
-            DateTime startDt = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            dt = startDt.AddSeconds(seconds);
+            DateTime startDt = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            dt = startDt.AddSeconds(seconds).ToLocalTime();
 
             return dt;
         }
@@ -92,8 +92,8 @@ namespace FentaZa.Common
         {
             DateTime dt = DateTime.MinValue;
 
-            DateTime startDt = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-            dt = startDt.AddMilliseconds(seconds);
+            DateTime startDt = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            dt = startDt.AddMilliseconds(seconds).ToLocalTime();
 
             return dt;
         }

@@ -19,19 +19,22 @@ namespace FentaZa.Common {
 				folderPath += "\\";
 			}
 			string text = folderPath + "*.*";
-			Process process = new Process();
-			process.StartInfo.FileName = "cmd.exe";
-			// The path is quoted for spaces; /f also deletes read-only files, /s recurses, /q
-			// skips prompts.
-			process.StartInfo.Arguments = "/c del /f /s /q \"" + text + "\"";
-			process.StartInfo.UseShellExecute = false;
-			process.StartInfo.RedirectStandardInput = true;
-			process.StartInfo.RedirectStandardOutput = true;
-			process.StartInfo.RedirectStandardError = true;
-			process.StartInfo.CreateNoWindow = true;
-			process.Start();
-			// Blocks until del closes its output.
-			string text2 = process.StandardOutput.ReadToEnd();
+			using (Process process = new Process()) {
+				process.StartInfo.FileName = "cmd.exe";
+				// The path is quoted for spaces; /f also deletes read-only files, /s recurses, /q
+				// skips prompts.
+				process.StartInfo.Arguments = "/c del /f /s /q \"" + text + "\"";
+				process.StartInfo.UseShellExecute = false;
+				process.StartInfo.RedirectStandardInput = true;
+				process.StartInfo.RedirectStandardOutput = true;
+				process.StartInfo.RedirectStandardError = true;
+				process.StartInfo.CreateNoWindow = true;
+				process.Start();
+				// Standard error is drained too, so many del error lines cannot fill its pipe.
+				process.BeginErrorReadLine();
+				// Blocks until del closes its output.
+				string text2 = process.StandardOutput.ReadToEnd();
+			}
 		}
 
 		public static void ClearIECookie() {
@@ -45,16 +48,18 @@ namespace FentaZa.Common {
 				folderPath += "\\";
 			}
 			string text = folderPath + "*.*";
-			Process process = new Process();
-			process.StartInfo.FileName = "cmd.exe";
-			process.StartInfo.Arguments = "/c del /f /s /q \"" + text + "\"";
-			process.StartInfo.UseShellExecute = false;
-			process.StartInfo.RedirectStandardInput = true;
-			process.StartInfo.RedirectStandardOutput = true;
-			process.StartInfo.RedirectStandardError = true;
-			process.StartInfo.CreateNoWindow = true;
-			process.Start();
-			string text2 = process.StandardOutput.ReadToEnd();
+			using (Process process = new Process()) {
+				process.StartInfo.FileName = "cmd.exe";
+				process.StartInfo.Arguments = "/c del /f /s /q \"" + text + "\"";
+				process.StartInfo.UseShellExecute = false;
+				process.StartInfo.RedirectStandardInput = true;
+				process.StartInfo.RedirectStandardOutput = true;
+				process.StartInfo.RedirectStandardError = true;
+				process.StartInfo.CreateNoWindow = true;
+				process.Start();
+				process.BeginErrorReadLine();
+				string text2 = process.StandardOutput.ReadToEnd();
+			}
 		}
 	}
 }

@@ -15,8 +15,8 @@ namespace FentaZa.Common
             int x1 = int.MinValue;
             int y1 = int.MinValue;
 
-            int.TryParse(x, out x1);
-            int.TryParse(y, out y1);
+            if (!int.TryParse(x, out x1)) x1 = int.MinValue;
+            if (!int.TryParse(y, out y1)) y1 = int.MinValue;
 
             return x1.CompareTo(y1);
         }
@@ -32,8 +32,8 @@ namespace FentaZa.Common
             long x1 = long.MinValue;
             long y1 = long.MinValue;
 
-            long.TryParse(x, out x1);
-            long.TryParse(y, out y1);
+            if (!long.TryParse(x, out x1)) x1 = long.MinValue;
+            if (!long.TryParse(y, out y1)) y1 = long.MinValue;
 
             return x1.CompareTo(y1);
         }
@@ -49,8 +49,8 @@ namespace FentaZa.Common
             decimal x1 = decimal.MinValue;
             decimal y1 = decimal.MinValue;
 
-            decimal.TryParse(x, out x1);
-            decimal.TryParse(y, out y1);
+            if (!decimal.TryParse(x, out x1)) x1 = decimal.MinValue;
+            if (!decimal.TryParse(y, out y1)) y1 = decimal.MinValue;
 
             return x1.CompareTo(y1);
         }

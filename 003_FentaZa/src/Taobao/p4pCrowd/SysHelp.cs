@@ -50,10 +50,9 @@ namespace FentaZa.Taobao.p4pCrowd
             if (!string.IsNullOrEmpty(strWaitMilliseconds))
             {
                 int waitMilliseconds = 1000;
-                // A value that cannot be parsed makes TryParse return 0, so the 1000 default is
-                // lost and the wait becomes 0. With no value at all, the existing WaitMilliseconds
-                // stays unchanged.
-                int.TryParse(strWaitMilliseconds, out waitMilliseconds);
+                // A value that cannot be parsed keeps the 1000 default. With no value at all, the
+                // existing WaitMilliseconds stays unchanged.
+                if (!int.TryParse(strWaitMilliseconds, out waitMilliseconds)) waitMilliseconds = 1000;
                 GlobalVariables.WaitMilliseconds = waitMilliseconds;
             }
 

@@ -15,12 +15,12 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
             {
                 IniOperator op = new IniOperator(proxyFile.FullName);
                 int port = 80;
-                Int32.TryParse(op.ReadIniValue("Network", "ProxyPort"), out port);
+                if (!Int32.TryParse(op.ReadIniValue("Network", "ProxyPort"), out port)) port = 80;
                 string ip = op.ReadIniValue("Network", "ProxyIP");
                 string userName = op.ReadIniValue("Network", "ProxyUserName");
                 string pw = op.ReadIniValue("Network", "ProxyPassword");
-                // If the port is missing or unparsable, TryParse leaves it at 0, not 80, and no
-                // proxy is built. Credentials are attached even when the user name is empty.
+                // If the port is missing or unparsable, it stays at 80. Credentials are attached
+                // even when the user name is empty.
                 if (!string.IsNullOrEmpty(ip) && port != 0)
                 {
                     proxy = new WebProxy(ip, port);
@@ -44,7 +44,7 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
                 IniOperator op = new IniOperator(proxyFile.FullName);
                 string ip = op.ReadIniValue("Network", "ProxyIP");
                 int port = 80;
-                Int32.TryParse(op.ReadIniValue("Network", "ProxyPort"), out port);
+                if (!Int32.TryParse(op.ReadIniValue("Network", "ProxyPort"), out port)) port = 80;
                 if (!string.IsNullOrEmpty(ip) && port != 0)
                 {
                     proxy = string.Format("{0}:{1}", ip, port);
