@@ -48,9 +48,10 @@ namespace FentaZa.Winform
                 // The Graphics wraps the device context from WParam. Disposing it does not release
                 // that context.
                 OnEraseBkgnd(System.Drawing.Graphics.FromHdc(m.WParam));
-                // A non-zero result tells Windows the background has been erased. The base handler
-                // still runs after this.
+                // A non-zero result tells Windows the background has been erased, so the base
+                // handler is not run to erase it again.
                 m.Result = (IntPtr)1;
+                return;
             }
             base.WndProc(ref m);
         }

@@ -55,10 +55,10 @@ namespace FentaZa.Taobao.Common
                     string count = breadcrumbs.Value<string>("baobeiTotalHit");
                   
                     // "万" means ten thousand. For example, "1.5万" gives 1.5 × 10000 = 15000. The
-                    // number is parsed with the current culture.
+                    // number is parsed with a dot as its decimal separator, whatever the culture.
                     if (count.IndexOf("万") > -1)
                     {
-                        double doubleConvert = Convert.ToDouble(count.Replace("万", ""));
+                        double doubleConvert = Convert.ToDouble(count.Replace("万", ""), System.Globalization.CultureInfo.InvariantCulture);
                         result = Convert.ToInt32(doubleConvert * 10000); 
                     }
                     else

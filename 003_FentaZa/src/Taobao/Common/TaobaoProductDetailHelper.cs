@@ -312,7 +312,7 @@ namespace FentaZa.Taobao.Common
                 {
                     // The capture already has two decimals, so the rounding does not change the
                     // value.
-                    price = Math.Round(Convert.ToDecimal(match.Groups[1].Value), 2);
+                    price = Math.Round(Convert.ToDecimal(match.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture), 2);
                     break;
                 }
             }
@@ -438,9 +438,9 @@ namespace FentaZa.Taobao.Common
             // matches in the page; with fewer than three, none are set.
             if (matches.Count >= 3)
             {
-                data.Mark1 = Convert.ToDecimal(matches[0].Groups[1].Value);
-                data.Mark2 = Convert.ToDecimal(matches[1].Groups[1].Value);
-                data.Mark3 = Convert.ToDecimal(matches[2].Groups[1].Value);
+                data.Mark1 = Convert.ToDecimal(matches[0].Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
+                data.Mark2 = Convert.ToDecimal(matches[1].Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
+                data.Mark3 = Convert.ToDecimal(matches[2].Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
@@ -456,7 +456,7 @@ namespace FentaZa.Taobao.Common
             Match match = Regex.Match(_text, pattern, RegexOptions.IgnoreCase);
             if (match.Success)
             {
-                goodrate = Math.Round(Convert.ToDecimal(match.Groups[1].Value), 2);
+                goodrate = Math.Round(Convert.ToDecimal(match.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture), 2);
             }
             return goodrate;
         }

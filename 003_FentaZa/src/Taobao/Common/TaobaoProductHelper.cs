@@ -198,8 +198,8 @@ namespace FentaZa.Taobao.Common
 
         public void GetMdSkipInfo(TaobaoProductDetail obj, string text,string refererUrl)
         {
-            // "&?" lets the key be followed by an optional "&" before the colon.
-            string pattern = "\"initApi\"\\s&?:\\s*?\"([^\"]+)\"";
+            // "&?" lets the key be followed by optional whitespace and an optional "&" before the colon.
+            string pattern = "\"initApi\"\\s*&?:\\s*?\"([^\"]+)\"";
             Match match = Regex.Match(text, pattern, RegexOptions.IgnoreCase);
             if(match.Success)
             {
@@ -270,7 +270,7 @@ namespace FentaZa.Taobao.Common
 
             string text = "";
             WebCrawler2 crawler = new WebCrawler2();
-            text = crawler.TryDownload(url, url, TaobaoDefine.TaobaoEncoding, _proxy);
+            text = crawler.TryDownload(url, refererUrl, TaobaoDefine.TaobaoEncoding, _proxy);
             string pattern = "jsonp263\\({\"ICCP_1_" + itemId + "\":(\\d+)}\\);";
             Match match = Regex.Match(text, pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (match.Success)

@@ -29,7 +29,7 @@ namespace FentaZa.Taobao.Common
                     TaobaoTrade trade = new TaobaoTrade();
                     // Also removes all whitespace from the buyer name, not only the tags.
                     trade.Buyer = Regex.Replace(tds[0].Value, @"<.*?>|\s+", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-                    trade.Price = Convert.ToDouble(Regex.Replace(tds[1].Value, @"<.*?>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline).Replace("&yen;", "").Trim());
+                    trade.Price = Convert.ToDouble(Regex.Replace(tds[1].Value, @"<.*?>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline).Replace("&yen;", "").Trim(), System.Globalization.CultureInfo.InvariantCulture);
                     trade.Amount = Convert.ToInt32(Regex.Replace(tds[2].Value, @"<.*?>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline));
                     trade.TradeTime = Convert.ToDateTime(Regex.Replace(tds[3].Value, @"<.*?>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline));
                     trade.Model = Regex.Replace(tds[4].Value, @"<.*?>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);

@@ -30,7 +30,7 @@ namespace FentaZa.Taobao.Common
                     trade.Buyer = Regex.Replace(tds[0].Value, @"<.*?>|\s+", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                     // The "手机专享" label is replaced with "0" so that price parses. Any other text
                     // throws.
-                    trade.Price = Convert.ToDouble(Regex.Replace(tds[3].Value, @"<.*?>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline).Replace("&yen;", "").Replace("手机专享", "0").Trim());
+                    trade.Price = Convert.ToDouble(Regex.Replace(tds[3].Value, @"<.*?>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline).Replace("&yen;", "").Replace("手机专享", "0").Trim(), System.Globalization.CultureInfo.InvariantCulture);
                     trade.Amount = Convert.ToInt32(Regex.Replace(tds[2].Value, @"<.*?>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline));
                     trade.TradeTime = Convert.ToDateTime(Regex.Replace(tds[4].Value, @"<.*?>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline));
                     trade.Model = Regex.Replace(tds[1].Value, @"<.*?>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);

@@ -41,6 +41,11 @@ namespace FentaZa.Taobao.p4pCrowd.Db
             {
                 connString = "Data Source=:memory:";
             }
+            // The connection opened before is released, so only the current one stays open.
+            if (this._connection != null)
+            {
+                this._connection.Dispose();
+            }
             this._connection = new SQLiteConnection(connString);
             this._connection.Open();
         }

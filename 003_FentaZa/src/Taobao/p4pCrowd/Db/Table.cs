@@ -42,10 +42,6 @@ namespace FentaZa.Taobao.p4pCrowd.Db
             this.tableName = tableName;
         }
 
-        /// <summary>
-        /// Requires columns to be filled through Columns first; with none ever added the field is
-        /// null and the loop throws.
-        /// </summary>
         public string ToClassObjectDefinition(bool notifyPropertyChanged)
         {
             StringBuilder result = new StringBuilder();
@@ -57,7 +53,7 @@ namespace FentaZa.Taobao.p4pCrowd.Db
             {
                 result.Append("public class ").Append(tableName).Append("{\r\n");
             }
-            foreach(Column c in columns)
+            foreach(Column c in Columns)
             {
                 string dataType = "object";
                 // Only these exact lower-cased type strings map to a C# type; any other spelling,
@@ -112,7 +108,7 @@ namespace FentaZa.Taobao.p4pCrowd.Db
         {
             StringBuilder result = new StringBuilder();
             result.Append("{\r\n  \"").Append(tableName).Append("\":{\r\n");
-            for (int i = 0;i<columns.Count;i++)
+            for (int i = 0;i<Columns.Count;i++)
             {
                 Column c = columns[i];
                 string dataType = "object";
