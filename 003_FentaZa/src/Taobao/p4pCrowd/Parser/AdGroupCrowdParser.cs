@@ -14,6 +14,14 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
     class AdGroupCrowdParser
     {
         /// <summary>
+        /// A list field's value as text: a list or nested value is kept as its JSON text.
+        /// </summary>
+        static string ListText(JObject o, string name)
+        {
+            return o[name] is JContainer ? o[name].ToString(Newtonsoft.Json.Formatting.None) : o.Value<string>(name);
+        }
+
+        /// <summary>
         /// Returns one AdgroupCrowdInfo per element of result.adGroupCrowdDTOList when code is
         /// "200". On any other code the list is empty and msg carries the platform's message; msg
         /// is "" when nothing was parsed or no message was given.
@@ -66,17 +74,16 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
                             info.createTime = o.Value<string>("createTime");
                             info.lastUpdateTime = o.Value<string>("lastUpdateTime");
 
-                            // The list fields keep a list or nested value as its JSON text.
-                            info.tagIdList = o["tagIdList"] is JContainer ? o["tagIdList"].ToString(Newtonsoft.Json.Formatting.None) : o.Value<string>("tagIdList");
+                            info.tagIdList = ListText(o, "tagIdList");
                             info.type = o.Value<string>("type");
-                            info.crowdTagList = o["crowdTagList"] is JContainer ? o["crowdTagList"].ToString(Newtonsoft.Json.Formatting.None) : o.Value<string>("crowdTagList");
-                            info.selectTagOptions = o["selectTagOptions"] is JContainer ? o["selectTagOptions"].ToString(Newtonsoft.Json.Formatting.None) : o.Value<string>("selectTagOptions");
+                            info.crowdTagList = ListText(o, "crowdTagList");
+                            info.selectTagOptions = ListText(o, "selectTagOptions");
                             info.productId = o.Value<string>("productId");
 
                             info.max = o.Value<string>("max");
                             info.min = o.Value<string>("min");
                             info.crowdEstimateSum = o.Value<string>("crowdEstimateSum");
-                            info.adGroupCrowdList = o["adGroupCrowdList"] is JContainer ? o["adGroupCrowdList"].ToString(Newtonsoft.Json.Formatting.None) : o.Value<string>("adGroupCrowdList");
+                            info.adGroupCrowdList = ListText(o, "adGroupCrowdList");
                             info.isDefaultPrice = o.Value<string>("isDefaultPrice");
                             info.maxPrice = o.Value<string>("maxPrice");
                             info.displayMaxPrice = o.Value<string>("displayMaxPrice");
