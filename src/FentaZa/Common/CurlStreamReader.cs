@@ -114,13 +114,13 @@ namespace FentaZa.Common
 			char pc = '\x0';
 			while (true)
 			{
-				int num = _mStream.ReadByte();
-				if (num == -1)
+				int b = _mStream.ReadByte();
+				if (b == -1)
 				{
 					break;
 				}
 				pc = c;
-				c = (char)num;
+				c = (char)b;
 				builder.Append(c);
 				// A line ends only on CRLF; a lone LF stays inside the line. The returned line
 				// keeps its CRLF.
@@ -173,12 +173,12 @@ namespace FentaZa.Common
 			}
 		}
 		
-		public IAsyncResult BeginRead(AsyncCallback callbac,object state)
+		public IAsyncResult BeginRead(AsyncCallback callback,object state)
 		{
 			// Only one pending background read is tracked; a second BeginRead replaces the
 			// delegate EndRead uses.
 			_readDelegate = new ReadDelegate(Read);
-			return _readDelegate.BeginInvoke(callbac, state);
+			return _readDelegate.BeginInvoke(callback, state);
 		}
 
 		public bool EndRead(IAsyncResult asyncResult)
@@ -236,7 +236,7 @@ namespace FentaZa.Common
 			if(_bodyStream == null)
 				return ;
 			
-			string conentEncoding = "";
+			string contentEncoding = "";
 
 			//regex pattern for matching the header line
 			string pattern = @"Content-Encoding:(.+)";
@@ -244,16 +244,16 @@ namespace FentaZa.Common
 			// discarded.
 			Match m = Regex.Match(RawHeaders, pattern, RegexOptions.IgnoreCase);
 			if(m.Success)
-				conentEncoding = m.Groups[1].Value.Trim();
+				contentEncoding = m.Groups[1].Value.Trim();
 			
 			Stream sourceStream = null;
 
 			// Any other Content-Encoding value is read as plain text.
-			if(conentEncoding.Equals("gzip", StringComparison.CurrentCultureIgnoreCase))
+			if(contentEncoding.Equals("gzip", StringComparison.CurrentCultureIgnoreCase))
 			{
 				sourceStream = new GZipStream(_bodyStream, CompressionMode.Decompress);
 			}
-			else if(conentEncoding.Equals("deflate", StringComparison.CurrentCultureIgnoreCase))
+			else if(contentEncoding.Equals("deflate", StringComparison.CurrentCultureIgnoreCase))
 			{
 				sourceStream = new DeflateStream(_bodyStream, CompressionMode.Decompress);
 			}

@@ -154,7 +154,7 @@ namespace FentaZa.Common
         #region Send Downloader Request
         public string DownloadUrl(string url, Encoding encoding, IWebProxy proxy)
         {
-            string str = default(string);
+            string str = null;
             HttpWebRequest request = null;
             HttpWebResponse response = null;
             Stream stream = null;
@@ -219,7 +219,7 @@ namespace FentaZa.Common
 
         public string DownloadUrl(string url, Encoding encoding, CookieContainer cookieContainer, IWebProxy proxy)
         {
-            string str = default(string);
+            string str = null;
             HttpWebRequest request = null;
             HttpWebResponse response = null;
             Stream stream = null;
@@ -285,7 +285,7 @@ namespace FentaZa.Common
 
         public string DownloadUrl(string url, Encoding encoding, CookieCollection cookies, IWebProxy proxy)
         {
-            string str = default(string);
+            string str = null;
             HttpWebRequest request = null;
             HttpWebResponse response = null;
             Stream stream = null;
