@@ -7,9 +7,9 @@
 # PORT (default 18080) is the web stand-in's port on 127.0.0.1.
 set -e
 cd "$(dirname "$0")"
-out=003_FentaZa/src/Taobao/p4pCrowd/bin/Debug/net48
+out=src/FentaZa/Taobao/p4pCrowd/bin/Debug/net48
 port=${PORT:-18080}
-dotnet build 003_FentaZa/src/Taobao/p4pCrowd/p4pCrowd.csproj -nologo -v q >&2
+dotnet build src/FentaZa/Taobao/p4pCrowd/p4pCrowd.csproj -nologo -v q >&2
 pids=$(bash stubs/setup.sh start "$port" "$(mktemp -d)" stubs/sample-data.json)
 trap 'kill $pids 2>/dev/null' EXIT
 [ "$1" = --login ] || pids="$pids $(bash stubs/setup.sh companion stubs/sample-data.json)"
