@@ -13,8 +13,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__id;
-				return ret;
+				return this.__id;
 			}
 			set
 			{
@@ -25,8 +24,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				string ret = this.__category_name;
-				return ret;
+				return this.__category_name;
 			}
 			set
 			{

@@ -28,8 +28,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				long ret = this.__id;
-				return ret;
+				return this.__id;
 			}
 			set
 			{
@@ -41,8 +40,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				long ret = this.__keyword_id;
-				return ret;
+				return this.__keyword_id;
 			}
 			set
 			{
@@ -56,8 +54,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				DateTime ret = this.__date;
-				return ret;
+				return this.__date;
 			}
 			set
 			{
@@ -71,8 +68,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__pv;
-				return ret;
+				return this.__pv;
 			}
 			set
 			{
@@ -86,8 +82,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__click;
-				return ret;
+				return this.__click;
 			}
 			set
 			{
@@ -101,8 +96,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				decimal ret = this.__ctr;
-				return ret;
+				return this.__ctr;
 			}
 			set
 			{
@@ -116,8 +110,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				decimal ret = this.__cvr;
-				return ret;
+				return this.__cvr;
 			}
 			set
 			{
@@ -131,8 +124,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				decimal ret = this.__avg_price;
-				return ret;
+				return this.__avg_price;
 			}
 			set
 			{
@@ -146,8 +138,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__competition;
-				return ret;
+				return this.__competition;
 			}
 			set
 			{

@@ -39,8 +39,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				long ret = this.__id;
-				return ret;
+				return this.__id;
 			}
 			set
 			{
@@ -51,8 +50,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				long ret = this.__keyword_id;
-				return ret;
+				return this.__keyword_id;
 			}
 			set
 			{
@@ -67,8 +65,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category1;
-				return ret;
+				return this.__category1;
 			}
 			set
 			{
@@ -79,8 +76,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category2;
-				return ret;
+				return this.__category2;
 			}
 			set
 			{
@@ -91,8 +87,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category3;
-				return ret;
+				return this.__category3;
 			}
 			set
 			{
@@ -103,8 +98,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category4;
-				return ret;
+				return this.__category4;
 			}
 			set
 			{
@@ -115,8 +109,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category5;
-				return ret;
+				return this.__category5;
 			}
 			set
 			{
@@ -127,8 +120,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category6;
-				return ret;
+				return this.__category6;
 			}
 			set
 			{
@@ -139,8 +131,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category7;
-				return ret;
+				return this.__category7;
 			}
 			set
 			{
@@ -151,8 +142,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category8;
-				return ret;
+				return this.__category8;
 			}
 			set
 			{
@@ -163,8 +153,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category9;
-				return ret;
+				return this.__category9;
 			}
 			set
 			{
@@ -175,8 +164,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category10;
-				return ret;
+				return this.__category10;
 			}
 			set
 			{
@@ -187,8 +175,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category11;
-				return ret;
+				return this.__category11;
 			}
 			set
 			{
@@ -199,8 +186,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category12;
-				return ret;
+				return this.__category12;
 			}
 			set
 			{
@@ -211,8 +197,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category13;
-				return ret;
+				return this.__category13;
 			}
 			set
 			{
@@ -223,8 +208,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category14;
-				return ret;
+				return this.__category14;
 			}
 			set
 			{
@@ -235,8 +219,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category15;
-				return ret;
+				return this.__category15;
 			}
 			set
 			{
@@ -247,8 +230,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category16;
-				return ret;
+				return this.__category16;
 			}
 			set
 			{
@@ -259,8 +241,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category17;
-				return ret;
+				return this.__category17;
 			}
 			set
 			{
@@ -271,8 +252,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category18;
-				return ret;
+				return this.__category18;
 			}
 			set
 			{
@@ -283,8 +263,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category19;
-				return ret;
+				return this.__category19;
 			}
 			set
 			{
@@ -295,8 +274,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__category20;
-				return ret;
+				return this.__category20;
 			}
 			set
 			{

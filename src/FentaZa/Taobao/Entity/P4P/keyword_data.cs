@@ -14,8 +14,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				string ret = _word;
-				return ret;
+				return _word;
 			}
 			set
 			{
@@ -33,8 +32,7 @@ namespace FentaZa.Taobao.Entity.P4P
 			{
 				if (_analysis == null)
 					_analysis = new List<keyword_analysis>();
-				List<keyword_analysis> ret = _analysis;
-				return ret;
+				return _analysis;
 			}
 			set
 			{
@@ -47,8 +45,7 @@ namespace FentaZa.Taobao.Entity.P4P
 			{
 				if (_hpprice == null)
 					_hpprice = new List<keyword_hpprice>();
-				List<keyword_hpprice> ret = _hpprice;
-				return ret;
+				return _hpprice;
 			}
 			set
 			{

@@ -15,8 +15,7 @@ namespace FentaZa.Taobao.Entity.P4P
 			{
 				if (_result == null)
 					_result = new List<keyword_map>();
-				List<keyword_map> ret = _result;
-				return ret;
+				return _result;
 			}
 			set
 			{
@@ -30,8 +29,7 @@ namespace FentaZa.Taobao.Entity.P4P
 			{
 				if (_need_update == null)
 					_need_update = new List<string>();
-				List<string> ret = _need_update;
-				return ret;
+				return _need_update;
 			}
 			set
 			{

@@ -18,8 +18,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				long ret = this.__id;
-				return ret;
+				return this.__id;
 			}
 			set
 			{
@@ -31,8 +30,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				long ret = this.__keyword_id;
-				return ret;
+				return this.__keyword_id;
 			}
 			set
 			{
@@ -43,8 +41,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__price;
-				return ret;
+				return this.__price;
 			}
 			set
 			{
@@ -55,8 +52,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__p4p_count;
-				return ret;
+				return this.__p4p_count;
 			}
 			set
 			{

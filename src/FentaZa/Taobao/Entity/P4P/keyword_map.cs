@@ -24,8 +24,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				string ret = this.__word;
-				return ret;
+				return this.__word;
 			}
 			set
 			{
@@ -39,8 +38,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				DateTime ret = this.__update_time;
-				return ret;
+				return this.__update_time;
 			}
 			set
 			{
@@ -54,8 +52,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__pv;
-				return ret;
+				return this.__pv;
 			}
 			set
 			{
@@ -69,8 +66,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__click;
-				return ret;
+				return this.__click;
 			}
 			set
 			{
@@ -84,8 +80,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				decimal ret = this.__ctr;
-				return ret;
+				return this.__ctr;
 			}
 			set
 			{
@@ -99,8 +94,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				decimal ret = this.__cvr;
-				return ret;
+				return this.__cvr;
 			}
 			set
 			{
@@ -114,8 +108,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				decimal ret = this.__avg_price;
-				return ret;
+				return this.__avg_price;
 			}
 			set
 			{
@@ -129,8 +122,7 @@ namespace FentaZa.Taobao.Entity.P4P
 		{
 			get
 			{
-				int ret = this.__competition;
-				return ret;
+				return this.__competition;
 			}
 			set
 			{
