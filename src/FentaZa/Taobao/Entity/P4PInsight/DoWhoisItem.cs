@@ -14,8 +14,7 @@ namespace FentaZa.Taobao.Entity.P4PInsight
 		{
 			get
 			{
-				string ret = this._linkurl;
-				return ret;
+				return this._linkurl;
 			}
 			set
 			{
@@ -26,8 +25,7 @@ namespace FentaZa.Taobao.Entity.P4PInsight
 		{
 			get
 			{
-				string ret = this._title;
-				return ret;
+				return this._title;
 			}
 			set
 			{
@@ -42,8 +40,7 @@ namespace FentaZa.Taobao.Entity.P4PInsight
 		{
 			get
 			{
-				int ret = this._order;
-				return ret;
+				return this._order;
 			}
 			set
 			{
@@ -54,8 +51,7 @@ namespace FentaZa.Taobao.Entity.P4PInsight
 		{
 			get
 			{
-				string ret = this._bidwordId;
-				return ret;
+				return this._bidwordId;
 			}
 			set
 			{
@@ -66,8 +62,7 @@ namespace FentaZa.Taobao.Entity.P4PInsight
 		{
 			get
 			{
-				string ret = this._custId;
-				return ret;
+				return this._custId;
 			}
 			set
 			{

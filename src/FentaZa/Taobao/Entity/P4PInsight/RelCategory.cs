@@ -11,8 +11,7 @@ namespace FentaZa.Taobao.Entity.P4PInsight
 		{
 			get
 			{
-				string ret = this._catid;
-				return ret;
+				return this._catid;
 			}
 			set
 			{
@@ -23,8 +22,7 @@ namespace FentaZa.Taobao.Entity.P4PInsight
 		{
 			get
 			{
-				string ret = this._catname;
-				return ret;
+				return this._catname;
 			}
 			set
 			{
