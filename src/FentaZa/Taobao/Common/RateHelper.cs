@@ -30,7 +30,7 @@ namespace FentaZa.Taobao.Common
                 identity, from, timeLine, result, page, more);
             WebCrawler wc = new WebCrawler();
             string json = wc.TryDownload(rateUrl, TaobaoDefine.TaobaoEncoding, proxy);
-            RateResult result1 = new RateResult();
+            RateResult rateResult = new RateResult();
             // The greedy (.*) with Singleline runs to the last ")" in the body, so parentheses
             // inside the payload stay in the group. For example, shop_rate_list({"t":"(a)"})
             // captures {"t":"(a)"}.
@@ -42,9 +42,9 @@ namespace FentaZa.Taobao.Common
             {
                 JObject jo = JObject.Parse(json);
                 // Value<int> on a missing key yields 0, so an absent counter reads as 0.
-                result1.watershed = jo.Value<int>("watershed");
-                result1.maxPage = jo.Value<int>("maxPage");
-                result1.currentPageNum = jo.Value<int>("currentPageNum");
+                rateResult.watershed = jo.Value<int>("watershed");
+                rateResult.maxPage = jo.Value<int>("maxPage");
+                rateResult.currentPageNum = jo.Value<int>("currentPageNum");
                 JArray ja = (JArray)jo["rateListDetail"];
                 // Items are added in the order the response lists them.
                 foreach (JObject o in ja)
@@ -58,11 +58,11 @@ namespace FentaZa.Taobao.Common
                     item.auctionLink = auction.Value<string>("link");
                     item.rateDate = o.Value<string>("date");
                     item.auctionPrice = auction.Value<string>("auctionPrice");
-                    result1.RateItems.Add(item);
+                    rateResult.RateItems.Add(item);
                 }
             }
 
-            return result1;
+            return rateResult;
         }
     }
     /// <summary>
