@@ -67,18 +67,18 @@ namespace FentaZa.Taobao.Common
                             _callback.Invoke(msg);
                         }
                         string text = "";
-                        WebCrawler tbCrwaler = new WebCrawler();
+                        WebCrawler tbCrawler = new WebCrawler();
                         // Each page is fetched at most twice. If both attempts throw, text stays
                         // empty, no products or next link are found, and paging stops.
                         try
                         {
-                            text = tbCrwaler.CrawlUrl(url, TaobaoDefine.TaobaoEncoding, proxy, _cookies);
+                            text = tbCrawler.CrawlUrl(url, TaobaoDefine.TaobaoEncoding, proxy, _cookies);
                         }
                         catch
                         {
                             try
                             {
-                                text = tbCrwaler.CrawlUrl(url, TaobaoDefine.TaobaoEncoding, proxy, _cookies);
+                                text = tbCrawler.CrawlUrl(url, TaobaoDefine.TaobaoEncoding, proxy, _cookies);
                             }
                             catch { }
                         }
