@@ -48,8 +48,7 @@ namespace FentaZa.Taobao.Common
         /// <returns></returns>
         public string GetShopID(string text)
         {
-            string result = GetShopNumID(text);
-            return result;
+            return GetShopNumID(text);
         }
 
         /// <summary>
