@@ -36,15 +36,15 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle5 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle6 = new System.Windows.Forms.DataGridViewCellStyle();
             this.txtName = new DSkin.Controls.DSkinTextBox();
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db = new DSkin.DirectUI.DuiButton();
+            this.duiButtonQuery = new DSkin.DirectUI.DuiButton();
             this.btnQuery = new DSkin.Controls.DSkinButton();
             this.dSkinLabel3 = new DSkin.Controls.DSkinLabel();
             this.txtAdGroupName = new DSkin.Controls.DSkinTextBox();
             this.txtCamp = new DSkin.Controls.DSkinTextBox();
             this.dSkinLabel2 = new DSkin.Controls.DSkinLabel();
-            this.object_c2720375_882e_433d_85a9_cc89f31f90da = new DSkin.DirectUI.DuiLabel();
+            this.duiLabelSearchCrowd = new DSkin.DirectUI.DuiLabel();
             this.dSkinLabel1 = new DSkin.Controls.DSkinLabel();
-            this.object_f9f954a1_fa74_4746_8a03_cb11394871f0 = new DSkin.DirectUI.DuiLabel();
+            this.duiLabelAdGroupName = new DSkin.DirectUI.DuiLabel();
             this.dataGridView1 = new DSkin.Controls.DSkinDataGridView();
             this.Column13 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.Column11 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -77,7 +77,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             this.bindingSource1 = new System.Windows.Forms.BindingSource(this.components);
             this.btnMore = new DSkin.Controls.DSkinButton();
             this.btnSelectAll = new DSkin.Controls.DSkinButton();
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d = new DSkin.DirectUI.DuiButton();
+            this.duiButtonSelectRevert = new DSkin.DirectUI.DuiButton();
             this.btnSelectRevert = new DSkin.Controls.DSkinButton();
             this.btnStart = new DSkin.Controls.DSkinButton();
             this.btnStop = new DSkin.Controls.DSkinButton();
@@ -114,33 +114,33 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             this.txtName.WaterText = "";
             this.txtName.WaterTextOffset = new System.Drawing.Point(0, 0);
             // 
-            // object_af26c9b3_0d18_417b_879f_c8c46bb802db
+            // duiButtonQuery
             // 
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.AdaptImage = true;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.BaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(133)))), ((int)(((byte)(186)))), ((int)(((byte)(233)))));
+            this.duiButtonQuery.AdaptImage = true;
+            this.duiButtonQuery.BaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(133)))), ((int)(((byte)(186)))), ((int)(((byte)(233)))));
             // 
             // 
             // 
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.Borders.AllColor = System.Drawing.Color.Empty;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.Borders.BottomColor = System.Drawing.Color.Empty;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.Borders.LeftColor = System.Drawing.Color.Empty;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.Borders.RightColor = System.Drawing.Color.Empty;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.Borders.TopColor = System.Drawing.Color.Empty;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.ButtonBorderColor = System.Drawing.Color.Gray;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.ButtonBorderPen = null;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.ButtonBorderWidth = 1;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.HoverColor = System.Drawing.Color.Empty;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.IsPureColor = false;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.Location = new System.Drawing.Point(0, 0);
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.Name = "object_af26c9b3_0d18_417b_879f_c8c46bb802db";
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.PressColor = System.Drawing.Color.Empty;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.Radius = 10;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.ShowButtonBorder = true;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.Size = new System.Drawing.Size(70, 23);
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.Text = "查询";
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.object_af26c9b3_0d18_417b_879f_c8c46bb802db.TextPadding = 0;
+            this.duiButtonQuery.Borders.AllColor = System.Drawing.Color.Empty;
+            this.duiButtonQuery.Borders.BottomColor = System.Drawing.Color.Empty;
+            this.duiButtonQuery.Borders.LeftColor = System.Drawing.Color.Empty;
+            this.duiButtonQuery.Borders.RightColor = System.Drawing.Color.Empty;
+            this.duiButtonQuery.Borders.TopColor = System.Drawing.Color.Empty;
+            this.duiButtonQuery.ButtonBorderColor = System.Drawing.Color.Gray;
+            this.duiButtonQuery.ButtonBorderPen = null;
+            this.duiButtonQuery.ButtonBorderWidth = 1;
+            this.duiButtonQuery.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.duiButtonQuery.HoverColor = System.Drawing.Color.Empty;
+            this.duiButtonQuery.IsPureColor = false;
+            this.duiButtonQuery.Location = new System.Drawing.Point(0, 0);
+            this.duiButtonQuery.Name = "duiButtonQuery";
+            this.duiButtonQuery.PressColor = System.Drawing.Color.Empty;
+            this.duiButtonQuery.Radius = 10;
+            this.duiButtonQuery.ShowButtonBorder = true;
+            this.duiButtonQuery.Size = new System.Drawing.Size(70, 23);
+            this.duiButtonQuery.Text = "查询";
+            this.duiButtonQuery.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.duiButtonQuery.TextPadding = 0;
             // 
             // btnQuery
             // 
@@ -247,22 +247,22 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             this.dSkinLabel2.TabIndex = 35;
             this.dSkinLabel2.Text = "宝贝名称";
             // 
-            // object_c2720375_882e_433d_85a9_cc89f31f90da
+            // duiLabelSearchCrowd
             // 
             // 
             // 
             // 
-            this.object_c2720375_882e_433d_85a9_cc89f31f90da.Borders.AllColor = System.Drawing.Color.Empty;
-            this.object_c2720375_882e_433d_85a9_cc89f31f90da.Borders.BottomColor = System.Drawing.Color.Empty;
-            this.object_c2720375_882e_433d_85a9_cc89f31f90da.Borders.LeftColor = System.Drawing.Color.Empty;
-            this.object_c2720375_882e_433d_85a9_cc89f31f90da.Borders.RightColor = System.Drawing.Color.Empty;
-            this.object_c2720375_882e_433d_85a9_cc89f31f90da.Borders.TopColor = System.Drawing.Color.Empty;
-            this.object_c2720375_882e_433d_85a9_cc89f31f90da.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.object_c2720375_882e_433d_85a9_cc89f31f90da.Location = new System.Drawing.Point(0, 0);
-            this.object_c2720375_882e_433d_85a9_cc89f31f90da.Name = "object_c2720375_882e_433d_85a9_cc89f31f90da";
-            this.object_c2720375_882e_433d_85a9_cc89f31f90da.Size = new System.Drawing.Size(67, 18);
-            this.object_c2720375_882e_433d_85a9_cc89f31f90da.Text = "搜索人群";
-            this.object_c2720375_882e_433d_85a9_cc89f31f90da.TextPadding = 0;
+            this.duiLabelSearchCrowd.Borders.AllColor = System.Drawing.Color.Empty;
+            this.duiLabelSearchCrowd.Borders.BottomColor = System.Drawing.Color.Empty;
+            this.duiLabelSearchCrowd.Borders.LeftColor = System.Drawing.Color.Empty;
+            this.duiLabelSearchCrowd.Borders.RightColor = System.Drawing.Color.Empty;
+            this.duiLabelSearchCrowd.Borders.TopColor = System.Drawing.Color.Empty;
+            this.duiLabelSearchCrowd.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.duiLabelSearchCrowd.Location = new System.Drawing.Point(0, 0);
+            this.duiLabelSearchCrowd.Name = "duiLabelSearchCrowd";
+            this.duiLabelSearchCrowd.Size = new System.Drawing.Size(67, 18);
+            this.duiLabelSearchCrowd.Text = "搜索人群";
+            this.duiLabelSearchCrowd.TextPadding = 0;
             // 
             // dSkinLabel1
             // 
@@ -280,22 +280,22 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             this.dSkinLabel1.TabIndex = 34;
             this.dSkinLabel1.Text = "推广计划";
             // 
-            // object_f9f954a1_fa74_4746_8a03_cb11394871f0
+            // duiLabelAdGroupName
             // 
             // 
             // 
             // 
-            this.object_f9f954a1_fa74_4746_8a03_cb11394871f0.Borders.AllColor = System.Drawing.Color.Empty;
-            this.object_f9f954a1_fa74_4746_8a03_cb11394871f0.Borders.BottomColor = System.Drawing.Color.Empty;
-            this.object_f9f954a1_fa74_4746_8a03_cb11394871f0.Borders.LeftColor = System.Drawing.Color.Empty;
-            this.object_f9f954a1_fa74_4746_8a03_cb11394871f0.Borders.RightColor = System.Drawing.Color.Empty;
-            this.object_f9f954a1_fa74_4746_8a03_cb11394871f0.Borders.TopColor = System.Drawing.Color.Empty;
-            this.object_f9f954a1_fa74_4746_8a03_cb11394871f0.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.object_f9f954a1_fa74_4746_8a03_cb11394871f0.Location = new System.Drawing.Point(0, 0);
-            this.object_f9f954a1_fa74_4746_8a03_cb11394871f0.Name = "object_f9f954a1_fa74_4746_8a03_cb11394871f0";
-            this.object_f9f954a1_fa74_4746_8a03_cb11394871f0.Size = new System.Drawing.Size(67, 18);
-            this.object_f9f954a1_fa74_4746_8a03_cb11394871f0.Text = "宝贝名称";
-            this.object_f9f954a1_fa74_4746_8a03_cb11394871f0.TextPadding = 0;
+            this.duiLabelAdGroupName.Borders.AllColor = System.Drawing.Color.Empty;
+            this.duiLabelAdGroupName.Borders.BottomColor = System.Drawing.Color.Empty;
+            this.duiLabelAdGroupName.Borders.LeftColor = System.Drawing.Color.Empty;
+            this.duiLabelAdGroupName.Borders.RightColor = System.Drawing.Color.Empty;
+            this.duiLabelAdGroupName.Borders.TopColor = System.Drawing.Color.Empty;
+            this.duiLabelAdGroupName.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.duiLabelAdGroupName.Location = new System.Drawing.Point(0, 0);
+            this.duiLabelAdGroupName.Name = "duiLabelAdGroupName";
+            this.duiLabelAdGroupName.Size = new System.Drawing.Size(67, 18);
+            this.duiLabelAdGroupName.Text = "宝贝名称";
+            this.duiLabelAdGroupName.TextPadding = 0;
             // 
             // dataGridView1
             // 
@@ -697,33 +697,33 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             this.btnSelectAll.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
             this.btnSelectAll.Click += new System.EventHandler(this.btnSelectAll_Click);
             // 
-            // object_bf56b2ea_71d6_407a_a20a_b23c68a5081d
+            // duiButtonSelectRevert
             // 
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.AdaptImage = true;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.BaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(133)))), ((int)(((byte)(186)))), ((int)(((byte)(233)))));
+            this.duiButtonSelectRevert.AdaptImage = true;
+            this.duiButtonSelectRevert.BaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(133)))), ((int)(((byte)(186)))), ((int)(((byte)(233)))));
             // 
             // 
             // 
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.Borders.AllColor = System.Drawing.Color.Empty;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.Borders.BottomColor = System.Drawing.Color.Empty;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.Borders.LeftColor = System.Drawing.Color.Empty;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.Borders.RightColor = System.Drawing.Color.Empty;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.Borders.TopColor = System.Drawing.Color.Empty;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.ButtonBorderColor = System.Drawing.Color.Gray;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.ButtonBorderPen = null;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.ButtonBorderWidth = 1;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.HoverColor = System.Drawing.Color.Empty;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.IsPureColor = false;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.Location = new System.Drawing.Point(0, 0);
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.Name = "object_bf56b2ea_71d6_407a_a20a_b23c68a5081d";
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.PressColor = System.Drawing.Color.Empty;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.Radius = 10;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.ShowButtonBorder = true;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.Size = new System.Drawing.Size(40, 23);
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.Text = "反选";
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.object_bf56b2ea_71d6_407a_a20a_b23c68a5081d.TextPadding = 0;
+            this.duiButtonSelectRevert.Borders.AllColor = System.Drawing.Color.Empty;
+            this.duiButtonSelectRevert.Borders.BottomColor = System.Drawing.Color.Empty;
+            this.duiButtonSelectRevert.Borders.LeftColor = System.Drawing.Color.Empty;
+            this.duiButtonSelectRevert.Borders.RightColor = System.Drawing.Color.Empty;
+            this.duiButtonSelectRevert.Borders.TopColor = System.Drawing.Color.Empty;
+            this.duiButtonSelectRevert.ButtonBorderColor = System.Drawing.Color.Gray;
+            this.duiButtonSelectRevert.ButtonBorderPen = null;
+            this.duiButtonSelectRevert.ButtonBorderWidth = 1;
+            this.duiButtonSelectRevert.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.duiButtonSelectRevert.HoverColor = System.Drawing.Color.Empty;
+            this.duiButtonSelectRevert.IsPureColor = false;
+            this.duiButtonSelectRevert.Location = new System.Drawing.Point(0, 0);
+            this.duiButtonSelectRevert.Name = "duiButtonSelectRevert";
+            this.duiButtonSelectRevert.PressColor = System.Drawing.Color.Empty;
+            this.duiButtonSelectRevert.Radius = 10;
+            this.duiButtonSelectRevert.ShowButtonBorder = true;
+            this.duiButtonSelectRevert.Size = new System.Drawing.Size(40, 23);
+            this.duiButtonSelectRevert.Text = "反选";
+            this.duiButtonSelectRevert.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.duiButtonSelectRevert.TextPadding = 0;
             // 
             // btnSelectRevert
             // 
@@ -1003,20 +1003,20 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         #endregion
 
         private DSkin.Controls.DSkinTextBox txtName;
-        private DSkin.DirectUI.DuiButton object_af26c9b3_0d18_417b_879f_c8c46bb802db;
+        private DSkin.DirectUI.DuiButton duiButtonQuery;
         private DSkin.Controls.DSkinButton btnQuery;
         private DSkin.Controls.DSkinLabel dSkinLabel3;
         private DSkin.Controls.DSkinTextBox txtAdGroupName;
         private DSkin.Controls.DSkinTextBox txtCamp;
         private DSkin.Controls.DSkinLabel dSkinLabel2;
-        private DSkin.DirectUI.DuiLabel object_c2720375_882e_433d_85a9_cc89f31f90da;
+        private DSkin.DirectUI.DuiLabel duiLabelSearchCrowd;
         private DSkin.Controls.DSkinLabel dSkinLabel1;
-        private DSkin.DirectUI.DuiLabel object_f9f954a1_fa74_4746_8a03_cb11394871f0;
+        private DSkin.DirectUI.DuiLabel duiLabelAdGroupName;
         private DSkin.Controls.DSkinDataGridView dataGridView1;
         private DSkin.Controls.DSkinButton btnMore;
         private System.Windows.Forms.BindingSource bindingSource1;
         private DSkin.Controls.DSkinButton btnSelectAll;
-        private DSkin.DirectUI.DuiButton object_bf56b2ea_71d6_407a_a20a_b23c68a5081d;
+        private DSkin.DirectUI.DuiButton duiButtonSelectRevert;
         private DSkin.Controls.DSkinButton btnSelectRevert;
         private DSkin.Controls.DSkinButton btnStart;
         private DSkin.Controls.DSkinButton btnStop;
