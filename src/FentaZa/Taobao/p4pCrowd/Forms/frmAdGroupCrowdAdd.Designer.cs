@@ -774,7 +774,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             this.Name = "frmAdGroupCrowdAdd";
             this.ShowSystemButtons = false;
             this.Text = "frmAdGroupCrowdManage";
-            this.Load += new System.EventHandler(this.frmAdGroupCrowdManage_Load);
+            this.Load += new System.EventHandler(this.frmAdGroupCrowdAdd_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.dSkinContextMenuStrip1.ResumeLayout(false);

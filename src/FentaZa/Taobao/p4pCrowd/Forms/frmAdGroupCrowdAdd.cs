@@ -34,7 +34,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             InitializeComponent();
         }
 
-        private void frmAdGroupCrowdManage_Load(object sender, EventArgs e)
+        private void frmAdGroupCrowdAdd_Load(object sender, EventArgs e)
         {
             Control.CheckForIllegalCrossThreadCalls = false;
             Color color = Color.FromArgb(180, 200, 221);

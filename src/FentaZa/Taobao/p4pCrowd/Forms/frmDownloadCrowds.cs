@@ -39,7 +39,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             InitializeComponent();
         }
 
-        private void frmAdGroupCrowdManage_Load(object sender, EventArgs e)
+        private void frmDownloadCrowds_Load(object sender, EventArgs e)
         {
             toolStripProgressBar1.Visible = false;
 
@@ -1008,7 +1008,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
             this.ShowSystemButtons = false;
             this.Text = "frmAdGroupCrowdManage";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmDownloadCrowds_FormClosed);
-            this.Load += new System.EventHandler(this.frmAdGroupCrowdManage_Load);
+            this.Load += new System.EventHandler(this.frmDownloadCrowds_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.statusStrip1.ResumeLayout(false);
