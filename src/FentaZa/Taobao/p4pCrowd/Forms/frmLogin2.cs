@@ -146,7 +146,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms {
         #region
 
         //页面加载完成时
-        private void cEXWB1_DocumentComplete(object sender, WebBrowserDocumentCompletedEventArgs e) {
+        private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e) {
             if (webBrowser1.ReadyState == WebBrowserReadyState.Complete) {
                 // DocumentCompleted also fires for frames. Only the top-level document is handled.
                 if (e.Url.AbsoluteUri != webBrowser1.Url.AbsoluteUri) {
@@ -348,7 +348,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms {
             webBrowser1.Name = "webBrowser1";
             webBrowser1.Size = new Size(951, 507);
             webBrowser1.TabIndex = 0;
-            webBrowser1.DocumentCompleted += cEXWB1_DocumentComplete;
+            webBrowser1.DocumentCompleted += webBrowser1_DocumentCompleted;
             webBrowser1.Navigated += webBrowser1_Navigated_1;
             // 
             // btnGo
