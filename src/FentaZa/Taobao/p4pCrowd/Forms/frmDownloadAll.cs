@@ -57,7 +57,7 @@ namespace FentaZa.Taobao.p4pCrowd.Forms
         {
             DataTable tbl = new DataTable();
             tbl.Columns.Add("Key", typeof(string));
-            tbl.Columns.Add("Value", typeof(string));;
+            tbl.Columns.Add("Value", typeof(string));
             tbl.Rows.Add(new object[] { "全部", "" });
             tbl.Rows.Add(new object[] { "推广中", "1" });
             tbl.Rows.Add(new object[] { "暂停", "0" });
