@@ -8,36 +8,32 @@ namespace FentaZa.Common {
 	/// </summary>
 	public class Hash {
 		public static string Md516(string str) {
-			MD5CryptoServiceProvider md5CryptoServiceProvider = new MD5CryptoServiceProvider();
+			MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
 			// Encoding.Default is the machine's ANSI code page, so non-ASCII input can hash
 			// differently across machines. Only digest bytes 4 to 11 are kept, giving 16 hex
 			// characters.
-			string text = BitConverter.ToString(md5CryptoServiceProvider.ComputeHash(Encoding.Default.GetBytes(str)), 4, 8);
-			text = text.Replace("-", "");
-			string result = text.ToLower();
-			return result;
+			string hex = BitConverter.ToString(md5.ComputeHash(Encoding.Default.GetBytes(str)), 4, 8);
+			hex = hex.Replace("-", "");
+			return hex.ToLower();
 		}
 
 		public static string Md5(string str) {
-			string text = str;
-			string text2 = "";
-			MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
-			byte[] array = mD5CryptoServiceProvider.ComputeHash(Encoding.UTF8.GetBytes(text));
-			for (int i = 0; i < array.Length; i++) {
-				text2 += array[i].ToString("x2");
+			string hex = "";
+			MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
+			byte[] digest = md5.ComputeHash(Encoding.UTF8.GetBytes(str));
+			for (int i = 0; i < digest.Length; i++) {
+				hex += digest[i].ToString("x2");
 			}
-			string result = text2;
-			return result;
+			return hex;
 		}
 
 		public static string SHA1(string str) {
-			SHA1 sHA = new SHA1CryptoServiceProvider();
+			SHA1 sha1 = new SHA1CryptoServiceProvider();
 			byte[] bytes = Encoding.UTF8.GetBytes(str);
-			byte[] value = sHA.ComputeHash(bytes);
-			string text = BitConverter.ToString(value);
+			byte[] digest = sha1.ComputeHash(bytes);
+			string text = BitConverter.ToString(digest);
 			// 20 digest bytes give 40 lowercase hex characters.
-			string result = text.Replace("-", "").ToLower();
-			return result;
+			return text.Replace("-", "").ToLower();
 		}
 	}
 }
