@@ -9,8 +9,7 @@ namespace FentaZa.Common {
 
 		public string Connection {
 			get {
-				string connection = this._connection;
-				return connection;
+				return this._connection;
 			}
 			set {
 				this._connection = value;
@@ -19,8 +18,7 @@ namespace FentaZa.Common {
 
 		public string RequestHeader {
 			get {
-				string requestHeader = this._requestHeader;
-				return requestHeader;
+				return this._requestHeader;
 			}
 			set {
 				this._requestHeader = value;
@@ -29,8 +27,7 @@ namespace FentaZa.Common {
 
 		public string ResponseHeader {
 			get {
-				string responseHeader = this._responseHeader;
-				return responseHeader;
+				return this._responseHeader;
 			}
 			set {
 				this._responseHeader = value;

@@ -45,8 +45,7 @@ namespace FentaZa.Common {
 			if (!base.ContainsKey(key)) {
 				throw new NullReferenceException();
 			}
-			Image image = base[key].GetImage(size);
-			return image;
+			return base[key].GetImage(size);
 		}
 
 		/// <summary>
@@ -54,8 +53,7 @@ namespace FentaZa.Common {
 		/// </summary>
 		int IMultipleImageProvider.ImageProviderCount {
 			get {
-				int count = base.Count;
-				return count;
+				return base.Count;
 			}
 		}
 		#endregion

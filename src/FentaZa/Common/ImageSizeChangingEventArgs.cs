@@ -16,15 +16,13 @@ namespace FentaZa.Common {
 
 		public ImageSize CurrentValue {
 			get {
-				ImageSize currentvalue = m_currentValue;
-				return currentvalue;
+				return m_currentValue;
 			}
 		}
 
 		public ImageSize NewValue {
 			get {
-				ImageSize newvalue = m_newValue;
-				return newvalue;
+				return m_newValue;
 			}
 		}
 
