@@ -23,9 +23,8 @@ namespace FentaZa.Common {
 		/// Null returns null; inner characters are kept.
 		/// </summary>
 		public static string TrimCharacter(string name) {
-			bool flag = name == null;
 			string result;
-			if (flag) {
+			if (name == null) {
 				result = null;
 			}
 			else {

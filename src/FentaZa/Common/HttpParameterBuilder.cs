@@ -23,12 +23,10 @@ namespace FentaZa.Common {
 		/// replaces the earlier value.
 		/// </summary>
 		public void AddParameter(string key, string value, bool encoded) {
-			bool flag = !encoded;
-			if (flag) {
+			if (!encoded) {
 				value = UrlHelper.UrlEncode(value, this._encoding);
 			}
-			bool flag2 = this._list.ContainsKey(key);
-			if (flag2) {
+			if (this._list.ContainsKey(key)) {
 				this._list[key] = value;
 			}
 			else {
@@ -42,16 +40,14 @@ namespace FentaZa.Common {
 		/// </summary>
 		public override string ToString() {
 			StringBuilder stringBuilder = new StringBuilder();
-			foreach (KeyValuePair<string, string> current in this._list) {
-				stringBuilder.Append(current.Key).Append("=").Append(current.Value).Append("&");
+			foreach (KeyValuePair<string, string> parameter in this._list) {
+				stringBuilder.Append(parameter.Key).Append("=").Append(parameter.Value).Append("&");
 			}
-			string text = stringBuilder.ToString();
-			bool flag = text.Length > 0;
-			if (flag) {
-				text = text.Substring(0, text.Length - 1);
+			string query = stringBuilder.ToString();
+			if (query.Length > 0) {
+				query = query.Substring(0, query.Length - 1);
 			}
-			string result = text;
-			return result;
+			return query;
 		}
 	}
 }

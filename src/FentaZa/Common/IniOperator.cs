@@ -22,12 +22,10 @@ namespace FentaZa.Common {
 		/// </summary>
 		public void CreateIniFile() {
 			FileInfo fileInfo = new FileInfo(this._path);
-			bool flag = !fileInfo.Directory.Exists;
-			if (flag) {
+			if (!fileInfo.Directory.Exists) {
 				fileInfo.Directory.Create();
 			}
-			bool flag2 = !fileInfo.Exists;
-			if (flag2) {
+			if (!fileInfo.Exists) {
 				StreamWriter streamWriter = fileInfo.CreateText();
 				streamWriter.Write("");
 				streamWriter.Close();
@@ -44,9 +42,8 @@ namespace FentaZa.Common {
 		public string ReadIniValue(string Section, string Key) {
 			// Values longer than the 255-character buffer come back cut short.
 			StringBuilder stringBuilder = new StringBuilder(255);
-			int privateProfileString = IniOperator.GetPrivateProfileString(Section, Key, "", stringBuilder, 255, this._path);
-			string result = stringBuilder.ToString();
-			return result;
+			IniOperator.GetPrivateProfileString(Section, Key, "", stringBuilder, 255, this._path);
+			return stringBuilder.ToString();
 		}
 	}
 }
