@@ -9,21 +9,19 @@ namespace FentaZa.Common {
 		public static void ClearIECache() {
 			string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache);
 			// No special folder on this system means there is nothing to delete.
-			bool flag = string.IsNullOrEmpty(folderPath);
-			if (flag) {
+			if (string.IsNullOrEmpty(folderPath)) {
 				return;
 			}
 			// Ensures "*.*" joins as a child path.
-			bool flag2 = !folderPath.EndsWith("\\");
-			if (flag2) {
+			if (!folderPath.EndsWith("\\")) {
 				folderPath += "\\";
 			}
-			string text = folderPath + "*.*";
+			string pattern = folderPath + "*.*";
 			using (Process process = new Process()) {
 				process.StartInfo.FileName = "cmd.exe";
 				// The path is quoted for spaces; /f also deletes read-only files, /s recurses, /q
 				// skips prompts.
-				process.StartInfo.Arguments = "/c del /f /s /q \"" + text + "\"";
+				process.StartInfo.Arguments = "/c del /f /s /q \"" + pattern + "\"";
 				process.StartInfo.UseShellExecute = false;
 				process.StartInfo.RedirectStandardInput = true;
 				process.StartInfo.RedirectStandardOutput = true;
@@ -33,24 +31,22 @@ namespace FentaZa.Common {
 				// Standard error is drained too, so many del error lines cannot fill its pipe.
 				process.BeginErrorReadLine();
 				// Blocks until del closes its output.
-				string text2 = process.StandardOutput.ReadToEnd();
+				process.StandardOutput.ReadToEnd();
 			}
 		}
 
 		public static void ClearIECookie() {
 			string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Cookies);
-			bool flag = string.IsNullOrEmpty(folderPath);
-			if (flag) {
+			if (string.IsNullOrEmpty(folderPath)) {
 				return;
 			}
-			bool flag2 = !folderPath.EndsWith("\\");
-			if (flag2) {
+			if (!folderPath.EndsWith("\\")) {
 				folderPath += "\\";
 			}
-			string text = folderPath + "*.*";
+			string pattern = folderPath + "*.*";
 			using (Process process = new Process()) {
 				process.StartInfo.FileName = "cmd.exe";
-				process.StartInfo.Arguments = "/c del /f /s /q \"" + text + "\"";
+				process.StartInfo.Arguments = "/c del /f /s /q \"" + pattern + "\"";
 				process.StartInfo.UseShellExecute = false;
 				process.StartInfo.RedirectStandardInput = true;
 				process.StartInfo.RedirectStandardOutput = true;
@@ -58,7 +54,7 @@ namespace FentaZa.Common {
 				process.StartInfo.CreateNoWindow = true;
 				process.Start();
 				process.BeginErrorReadLine();
-				string text2 = process.StandardOutput.ReadToEnd();
+				process.StandardOutput.ReadToEnd();
 			}
 		}
 	}
