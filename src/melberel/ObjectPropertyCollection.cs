@@ -104,16 +104,16 @@ namespace melberel
         /// first, then read. For example, (null, true) yields every readable property whatever its
         /// CanWrite is.
         /// </summary>
-        public IEnumerator<ObjectProperty> GetEnumerator(bool? canwirte, bool? canread)
+        public IEnumerator<ObjectProperty> GetEnumerator(bool? canwrite, bool? canread)
         {
-            if (canwirte == null && canread == null)
+            if (canwrite == null && canread == null)
             {
                 foreach (var value in Items.Values)
                 {
                     yield return value;
                 }
             }
-            else if (canwirte == null)
+            else if (canwrite == null)
             {
                 var _canread = canread.Value;
                 foreach (var value in Items.Values)
@@ -124,20 +124,20 @@ namespace melberel
             }
             else if (canread == null)
             {
-                var _canwirte = canwirte.Value;
+                var _canwrite = canwrite.Value;
                 foreach (var value in Items.Values)
                 {
-                    if (value.CanWrite == _canwirte)
+                    if (value.CanWrite == _canwrite)
                         yield return value;
                 }
             }
             else
             {
                 var _canread = canread.Value;
-                var _canwirte = canwirte.Value;
+                var _canwrite = canwrite.Value;
                 foreach (var value in Items.Values)
                 {
-                    if (value.CanWrite == _canwirte && value.CanRead == _canread)
+                    if (value.CanWrite == _canwrite && value.CanRead == _canread)
                         yield return value;
                 }
             }
