@@ -88,12 +88,12 @@ namespace FentaZa.Common
         /// <summary>
         /// 从JS中Date.getTime()获取的值，转换为DateTime对象,这里是milliseconds
         /// </summary>
-        public static DateTime GetDateTimeFromMilliseconds(double seconds)
+        public static DateTime GetDateTimeFromMilliseconds(double milliseconds)
         {
             DateTime dt = DateTime.MinValue;
 
             DateTime startDt = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            dt = startDt.AddMilliseconds(seconds).ToLocalTime();
+            dt = startDt.AddMilliseconds(milliseconds).ToLocalTime();
 
             return dt;
         }
