@@ -97,13 +97,13 @@ namespace FentaZa.Tests
                 "UA", "c=1", "c:\\dir\\", "Content-Type: t", 0);
 
             Assert.Equal(" -S -i -L -H \"Content-Type: t\" -H \"Accept-Encoding: gzip, deflate\" -x \"127.0.0.1:8\"" +
-                " -d \"a\\\\\\\"b\\c\" -b \"c=1\" -X \"POST\" -A \"UA\" -e \"c:\\dir\\\\\" \"http://h/x\\y\"", builder.BuildCommandArs());
+                " -d \"a\\\\\\\"b\\c\" -b \"c=1\" -X \"POST\" -A \"UA\" -e \"c:\\dir\\\\\" \"http://h/x\\y\"", builder.BuildCommandArgs());
 
             builder.MaxTime = 25;
-            Assert.Contains(" -i -L -m 25 -H ", builder.BuildCommandArs());
+            Assert.Contains(" -i -L -m 25 -H ", builder.BuildCommandArgs());
 
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "data.txt");
-            string args = builder.BuildCommandArs(file);
+            string args = builder.BuildCommandArgs(file);
             Assert.Equal("--data \"a\\\\\\\"b\\\\c\"", File.ReadAllText(file));
             Assert.Contains(" -x \"127.0.0.1:8\" -K \"" + file + "\" -b ", args);
             Assert.DoesNotContain(" -m ", args);

@@ -63,7 +63,7 @@ namespace FentaZa.Common
 
             CurlParameterBuilder builder = new CurlParameterBuilder(url, null, true, proxy, null, CurlDownloader._useragent, cookieHeader, referer, null, curlMaxTime);
 
-            string parameter = builder.BuildCommandArs();
+            string parameter = builder.BuildCommandArgs();
 
             psi.Arguments = parameter;
 
@@ -195,7 +195,7 @@ namespace FentaZa.Common
             CurlParameterBuilder builder = new CurlParameterBuilder(url, data, true, proxy, "POST",
                 CurlDownloader._useragent, cookieHeader, referer, contentType, curlMaxTime);
 
-            string parameter = builder.BuildCommandArs();
+            string parameter = builder.BuildCommandArgs();
 
             psi.Arguments = parameter;
 
@@ -212,7 +212,7 @@ namespace FentaZa.Common
 
                 // This overload writes the file as a side effect; the file is removed at the end
                 // of the method whether the request succeeded or failed.
-                parameter = builder.BuildCommandArs(tempFilename);
+                parameter = builder.BuildCommandArgs(tempFilename);
                 psi.Arguments = parameter;
             }
 
