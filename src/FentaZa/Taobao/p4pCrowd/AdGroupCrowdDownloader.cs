@@ -90,12 +90,12 @@ namespace FentaZa.Taobao.p4pCrowd
 
             // Today is left out of the range. With days = 7 on the 10th, startDate is the 3rd and
             // endDate is the 9th. With days = 1, start and end are both yesterday.
-            DateTime yestoday = DateTime.Now;
-            yestoday = yestoday.AddDays(-1);
-            string endDate = yestoday.ToString("yyyy-MM-dd");
-            yestoday = DateTime.Now;
-            yestoday = yestoday.AddDays(0 - days);
-            string startDate = yestoday.ToString("yyyy-MM-dd");
+            DateTime yesterday = DateTime.Now;
+            yesterday = yesterday.AddDays(-1);
+            string endDate = yesterday.ToString("yyyy-MM-dd");
+            yesterday = DateTime.Now;
+            yesterday = yesterday.AddDays(0 - days);
+            string startDate = yesterday.ToString("yyyy-MM-dd");
 
             httpParamBuilder.AddParameter("startDate", startDate);
             httpParamBuilder.AddParameter("endDate", endDate);
@@ -464,28 +464,28 @@ namespace FentaZa.Taobao.p4pCrowd
                 tagArray.Add(objTag);
             }
 
-            JObject o1 = new JObject();
-            o1["firstCat"] = catid;
+            JObject extParam = new JObject();
+            extParam["firstCat"] = catid;
 
 
-            JObject o2 = new JObject();
-            o2["extParam"] = o1;
-            o2["templateId"] = templateId;
-            o2["name"] = name;
-            o2["tagList"] = tagArray;
+            JObject crowdDto = new JObject();
+            crowdDto["extParam"] = extParam;
+            crowdDto["templateId"] = templateId;
+            crowdDto["name"] = name;
+            crowdDto["tagList"] = tagArray;
 
-            JObject o3 = new JObject();
-            o3["crowdDTO"] = o2;
-            o3["isDefaultPrice"] = isDefaultPrice;
+            JObject targeting = new JObject();
+            targeting["crowdDTO"] = crowdDto;
+            targeting["isDefaultPrice"] = isDefaultPrice;
             // priceMode 1 marks maxPrice as a discount or premium percentage rather than an
             // absolute bid, which is why maxPrice is sent in the discount field.
-            o3["priceMode"] = 1;        // 1：打折溢价 2.绝对出价
-            o3["discount"] = maxPrice;
+            targeting["priceMode"] = 1;        // 1：打折溢价 2.绝对出价
+            targeting["discount"] = maxPrice;
 
             // The API expects an array of targetings, even when only one crowd is added.
-            JArray arr1 = new JArray();
-            arr1.Add(o3);
-            string param = arr1.ToString(Newtonsoft.Json.Formatting.None);
+            JArray targetings = new JArray();
+            targetings.Add(targeting);
+            string param = targetings.ToString(Newtonsoft.Json.Formatting.None);
 
 
             httpParamBuilder.AddParameter("targetings", param);
