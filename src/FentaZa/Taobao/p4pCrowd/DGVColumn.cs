@@ -32,14 +32,14 @@ namespace FentaZa.Taobao.p4pCrowd
             get { return _headerText; }
             set { _headerText = value; }
         }
-        private int _diaplayIndex;
+        private int _displayIndex;
         /// <summary>
         /// 显示顺序
         /// </summary>
         internal int DisplayIndex
         {
-            get { return _diaplayIndex; }
-            set { _diaplayIndex = value; }
+            get { return _displayIndex; }
+            set { _displayIndex = value; }
         }
         private bool _visible;
         /// <summary>
