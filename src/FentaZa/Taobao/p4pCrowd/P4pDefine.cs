@@ -129,8 +129,7 @@ namespace FentaZa.Taobao.p4pCrowd
             {
                 // Every read returns UTF-8, so text is always written and read with the same
                 // encoding.
-                Encoding encoding = Encoding.UTF8;//通用编码
-                return encoding;
+                return Encoding.UTF8;//通用编码
 
             }
         }

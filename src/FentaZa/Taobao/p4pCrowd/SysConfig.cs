@@ -13,16 +13,14 @@ namespace FentaZa.Taobao.p4pCrowd
         {
             get
             {
-                var p = NetworkHelper.GetProxy();
-                return p;
+                return NetworkHelper.GetProxy();
             }
         }
         internal static string CurlProxy
         {
             get
             {
-                var p = NetworkHelper.GetProxy4Curl();
-                return p;
+                return NetworkHelper.GetProxy4Curl();
             }
         }
         /// <summary>
