@@ -24,8 +24,7 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
                 if (!string.IsNullOrEmpty(oValue))
                 {
                     // A value of "1234" cents shows as 12.34. Text that does not parse shows as 0.
-                    decimal retVal = PriceConvertor.FromCentToYuan(oValue);
-                    retValue = retVal;
+                    retValue = PriceConvertor.FromCentToYuan(oValue);
                 }
             }
             else if (rateColumns.Contains(columnName))
@@ -33,7 +32,7 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
                 string oValue = value.ToString();
                 if (!string.IsNullOrEmpty(oValue))
                 {
-                    retValue = (object)(oValue + "%");
+                    retValue = oValue + "%";
                 }
             }
             return retValue;
@@ -43,9 +42,7 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
         {
             // Only the text "1" shows the default-price image. Null and every other value show the
             // blank image.
-            bool boolVal = !(value != null && value.ToString() == "1");
-            object retValue = boolVal ? Resources.blank : Resources.defaultPrice;
-            return retValue;
+            return !(value != null && value.ToString() == "1") ? Resources.blank : Resources.defaultPrice;
         }
 
         public static object GetEmptyValueIfLessThanZero(object value)
