@@ -27,8 +27,8 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
                 if (_table == null)
                 {
                     _table =new  Hashtable();
-                    JArray array = JArray.Parse(Resources.DbEntitiesOrderType);
-                    foreach (var jt in array)
+                    JArray orderTypes = JArray.Parse(Resources.DbEntitiesOrderType);
+                    foreach (var jt in orderTypes)
                     {
                         JObject jsonObj = (JObject) jt;
                         foreach (var prop in jsonObj)
@@ -60,7 +60,6 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
         public static string GetOrderType(string className, string propertyName)
         {
             string orderType = null;
-            Hashtable table = Instance;
             object innerTableObj= Instance[className];
             if (innerTableObj != null)
             {
