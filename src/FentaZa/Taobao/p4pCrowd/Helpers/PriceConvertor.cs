@@ -16,8 +16,7 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
         {
             // Convert.ToInt32 rounds half to even, so 1.005 yuan becomes 100 cents and not 101.
             // Amounts over int range throw OverflowException.
-            int retInt = Convert.ToInt32(price * 100);
-            return retInt;
+            return Convert.ToInt32(price * 100);
         }
 
         /// <summary>
@@ -30,9 +29,9 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
             decimal yuan = 0;
             if (!string.IsNullOrEmpty(cent))
             {
-                decimal center = 0;
-                decimal.TryParse(cent, out center);
-                yuan = center / 100;
+                decimal cents = 0;
+                decimal.TryParse(cent, out cents);
+                yuan = cents / 100;
                 yuan = Math.Round(yuan, 2);
             }
             return yuan;
