@@ -171,8 +171,7 @@ namespace FentaZa.Taobao.p4pCrowd.Db
         private object GetDbVersion()
         {
             string sql = "select value from sysinfo where key = 'dbversion' limit 0,1 ";
-            object obj = this.ExecuteScalar(sql);
-            return obj;
+            return this.ExecuteScalar(sql);
         }
 
         /// <summary>
@@ -324,8 +323,7 @@ namespace FentaZa.Taobao.p4pCrowd.Db
         /// </summary>
         internal SQLiteTransaction BeginTransaction()
         {
-            SQLiteTransaction trans = this._connection.BeginTransaction();
-            return trans;
+            return this._connection.BeginTransaction();
         }
         #region 计划相关
         /// <summary>
@@ -1029,8 +1027,7 @@ namespace FentaZa.Taobao.p4pCrowd.Db
         {
             SQLiteCommand cmd = this._connection.CreateCommand();
             cmd.CommandText = sql;
-            object obj = cmd.ExecuteScalar();
-            return obj;
+            return cmd.ExecuteScalar();
         }
 
         internal object ExecuteScalar(SQLiteTransaction trans, string sql)
@@ -1038,8 +1035,7 @@ namespace FentaZa.Taobao.p4pCrowd.Db
             SQLiteCommand cmd = this._connection.CreateCommand();
             cmd.CommandText = sql;
             cmd.Transaction = trans;
-            object obj = cmd.ExecuteScalar();
-            return obj;
+            return cmd.ExecuteScalar();
         }
         #endregion
         #endregion
