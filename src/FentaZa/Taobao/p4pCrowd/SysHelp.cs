@@ -20,7 +20,7 @@ namespace FentaZa.Taobao.p4pCrowd
             {
                 return;
             }
-            ProcessStartInfo P = new ProcessStartInfo("hh.exe");
+            ProcessStartInfo startInfo = new ProcessStartInfo("hh.exe");
             // Builds the path into the compiled help file as pagename.htm, plus an optional
             // #anchor.
             string str = string.Format("mk:@MSITStore:{0}::/{1}.htm", filePath, pagename);
@@ -28,8 +28,8 @@ namespace FentaZa.Taobao.p4pCrowd
             {
                 str += "#" + anchor;
             }
-            P.Arguments = str;
-            Process.Start(P);
+            startInfo.Arguments = str;
+            Process.Start(startInfo);
         }
 
         internal static void SystemInitialize()
