@@ -17,7 +17,7 @@ namespace FentaZa.Taobao.p4pCrowd.Entities
         internal CheckCode()
         {
             // Every new instance starts with this validation page as its form target.
-            _formTarget = string.Format("http://{0}/sla/validateCheckcode.htm", "subway.simba.taobao.com");
+            _formTarget = string.Format("http://{0}/sla/validateCheckcode.htm", P4pDefine.P4pServerDomain);
         }
 
         internal bool FindCheckCode
