@@ -477,8 +477,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
 
             // Formatting.None gives compact output with no whitespace, suitable for sending as a
             // request parameter.
-            string json = ary.ToString(Formatting.None);
-            return json;
+            return ary.ToString(Formatting.None);
         }
     }
 }

@@ -227,8 +227,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
         {
             // Real-time replies have the same shape as the daily report and go through the same
             // parser.
-            var list = ParseCrowdReport(text);
-            return list;
+            return ParseCrowdReport(text);
         }
 
         /// <summary>

@@ -370,8 +370,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
         public static int ParsePageAdGroupCount(string text)
         {
             // Both count calls share the same reply format.
-            int result = ParseAdGroupCount(text);
-            return result;
+            return ParseAdGroupCount(text);
         }
 
         #endregion
