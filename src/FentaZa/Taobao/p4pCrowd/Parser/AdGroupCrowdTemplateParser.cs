@@ -51,26 +51,26 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
                             if (jsonObj["dimDTOs"] != null && jsonObj["dimDTOs"].Type == JTokenType.Array)
                             {
                                 JArray dim = (JArray)jsonObj["dimDTOs"];
-                                foreach (JObject obj2 in dim)
+                                foreach (JObject dimObj in dim)
                                 {
                                     AdGroupCrowdDim adDim = new AdGroupCrowdDim();
-                                    adDim.maxSelectSize = obj2.Value<string>("maxSelectSize");
-                                    adDim.name = obj2.Value<string>("name");
-                                    adDim.id = obj2.Value<string>("id");
-                                    adDim.orderWeight = obj2.Value<string>("orderWeight");
-                                    adDim.singleSelect = obj2.Value<bool>("singleSelect");
+                                    adDim.maxSelectSize = dimObj.Value<string>("maxSelectSize");
+                                    adDim.name = dimObj.Value<string>("name");
+                                    adDim.id = dimObj.Value<string>("id");
+                                    adDim.orderWeight = dimObj.Value<string>("orderWeight");
+                                    adDim.singleSelect = dimObj.Value<bool>("singleSelect");
                                     // A dimension without a "tagOptions" array is still added,
                                     // with no tag options.
-                                    if (obj2["tagOptions"] != null && obj2["tagOptions"].Type == JTokenType.Array)
+                                    if (dimObj["tagOptions"] != null && dimObj["tagOptions"].Type == JTokenType.Array)
                                     {
-                                        JArray tagOptions = (JArray)obj2["tagOptions"];
-                                        foreach (JObject obj3 in tagOptions)
+                                        JArray tagOptions = (JArray)dimObj["tagOptions"];
+                                        foreach (JObject tagObj in tagOptions)
                                         {
                                             AdGroupCrowdTag adTag = new AdGroupCrowdTag();
-                                            adTag.dimId = obj3.Value<string>("dimId");
-                                            adTag.optionGroupId = obj3.Value<string>("optionGroupId");
-                                            adTag.tagId = obj3.Value<string>("tagId");
-                                            adTag.tagName = obj3.Value<string>("tagName");
+                                            adTag.dimId = tagObj.Value<string>("dimId");
+                                            adTag.optionGroupId = tagObj.Value<string>("optionGroupId");
+                                            adTag.tagId = tagObj.Value<string>("tagId");
+                                            adTag.tagName = tagObj.Value<string>("tagName");
                                             adDim.tagOptions.Add(adTag);
                                         }
                                     }
