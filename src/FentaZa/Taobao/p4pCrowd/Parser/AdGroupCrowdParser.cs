@@ -36,7 +36,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
             {
                 // Empty or non-JSON text skips parsing entirely, giving an empty list and an empty
                 // msg without logging.
-                if (!(string.IsNullOrEmpty(text) || !StringHelper.IsValidJsonString(text)))
+                if (!string.IsNullOrEmpty(text) && StringHelper.IsValidJsonString(text))
                 {
                     var jo = JObject.Parse(text);
 
@@ -133,7 +133,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
 
             try
             {
-                if (!(string.IsNullOrEmpty(text) || !StringHelper.IsValidJsonString(text)))
+                if (!string.IsNullOrEmpty(text) && StringHelper.IsValidJsonString(text))
                 {
                     var jo = JObject.Parse(text);
 
@@ -217,7 +217,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
 
             try
             {
-                if (!(string.IsNullOrEmpty(text) || !StringHelper.IsValidJsonString(text)))
+                if (!string.IsNullOrEmpty(text) && StringHelper.IsValidJsonString(text))
                 {
                     var jo = JObject.Parse(text);
 

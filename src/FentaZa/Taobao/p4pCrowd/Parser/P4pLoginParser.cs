@@ -21,7 +21,7 @@ namespace FentaZa.Taobao.p4pCrowd.Parser
 
             try
             {
-                if (!(string.IsNullOrEmpty(text) || !StringHelper.IsValidJsonString(text)))
+                if (!string.IsNullOrEmpty(text) && StringHelper.IsValidJsonString(text))
                 {
                     var jo = JObject.Parse(text);
 
