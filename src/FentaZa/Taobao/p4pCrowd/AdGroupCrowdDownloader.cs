@@ -27,7 +27,7 @@ namespace FentaZa.Taobao.p4pCrowd
             string sql = "delete from AdgroupCrowds where campaignId = " + campaignId + " and adgroupId = " + adgroupId.ToString();
 
             string url = string.Format("http://{0}/itemSearchCrowd/findAdgroupCrowds.htm?adgroupId={1}",
-                "subway.simba.taobao.com", adgroupId);
+                P4pDefine.P4pServerDomain, adgroupId);
 
             var httpParamBuilder = new HttpParameterBuilder(P4pDefine.Encoding);
 
@@ -105,7 +105,7 @@ namespace FentaZa.Taobao.p4pCrowd
             // The query parameters go into the URL, while the token and the json flags go into the
             // POST body.
             string url = string.Format("http://{0}/report/rptBpp4pCrowdSubwayList.htm?{1}",
-                "subway.simba.taobao.com", httpParamBuilder.ToString());
+                P4pDefine.P4pServerDomain, httpParamBuilder.ToString());
 
             httpParamBuilder = new HttpParameterBuilder(P4pDefine.Encoding);
             httpParamBuilder.AddParameter("sla", "json");
@@ -149,7 +149,7 @@ namespace FentaZa.Taobao.p4pCrowd
             httpParamBuilder.AddParameter("traffictype", "1,2,4,5");
 
             string url = string.Format("http://{0}/rtreport/rptBpp4pCrowdRealtimeSubwayList.htm?{1}",
-                "subway.simba.taobao.com", httpParamBuilder.ToString());
+                P4pDefine.P4pServerDomain, httpParamBuilder.ToString());
 
             httpParamBuilder = new HttpParameterBuilder(P4pDefine.Encoding);
             httpParamBuilder.AddParameter("sla", "json");
@@ -185,7 +185,7 @@ namespace FentaZa.Taobao.p4pCrowd
                 return false;
 
             string url = string.Format("http://{0}/itemSearchCrowd/updateAdgroupCrowdsMaxPrice.htm",
-                "subway.simba.taobao.com");
+                P4pDefine.P4pServerDomain);
 
             HttpParameterBuilder httpParamBuilder = new HttpParameterBuilder(P4pDefine.Encoding);
             httpParamBuilder.AddParameter("adgroupId", adgroupId.ToString());
@@ -245,7 +245,7 @@ namespace FentaZa.Taobao.p4pCrowd
                 return false;
 
             string url = string.Format("http://{0}/itemSearchCrowd/updateAdgroupCrowdsOffline.htm",
-                "subway.simba.taobao.com");
+                P4pDefine.P4pServerDomain);
 
             HttpParameterBuilder httpParamBuilder = new HttpParameterBuilder(P4pDefine.Encoding);
             httpParamBuilder.AddParameter("adgroupId", adgroupId.ToString());
@@ -295,7 +295,7 @@ namespace FentaZa.Taobao.p4pCrowd
                 return false;
 
             string url = string.Format("http://{0}/itemSearchCrowd/updateAdgroupCrowdsOnline.htm",
-                "subway.simba.taobao.com");
+                P4pDefine.P4pServerDomain);
 
             HttpParameterBuilder httpParamBuilder = new HttpParameterBuilder(P4pDefine.Encoding);
             httpParamBuilder.AddParameter("adgroupId", adgroupId.ToString());
@@ -342,7 +342,7 @@ namespace FentaZa.Taobao.p4pCrowd
         public bool updateCrowdName(long campaignId, long adgroupId, long crowdId, string name)
         {
             string url = string.Format("http://{0}/itemSearchCrowd/updateCrowdName.htm?name={1}&id={2}",
-                "subway.simba.taobao.com",
+                P4pDefine.P4pServerDomain,
                 UrlHelper.UrlEncode(name, P4pDefine.Encoding),
                 crowdId);
 
@@ -384,7 +384,7 @@ namespace FentaZa.Taobao.p4pCrowd
                 return false;
 
             string url = string.Format("http://{0}/itemSearchCrowd/revmoeAdgroupCrowdRef.htm",
-                "subway.simba.taobao.com");
+                P4pDefine.P4pServerDomain);
 
             HttpParameterBuilder httpParamBuilder = new HttpParameterBuilder(P4pDefine.Encoding);
             httpParamBuilder.AddParameter("adgroupId", adgroupId.ToString());
@@ -494,7 +494,7 @@ namespace FentaZa.Taobao.p4pCrowd
             // Everything except the auth fields goes into the query string, so a long tag list
             // produces a long URL.
             string url = string.Format("http://{0}/adgroupTargeting/add.htm?{1}",
-                "subway.simba.taobao.com", httpParamBuilder.ToString());
+                P4pDefine.P4pServerDomain, httpParamBuilder.ToString());
 
             httpParamBuilder = new HttpParameterBuilder(P4pDefine.Encoding);
             httpParamBuilder.AddParameter("sla", "json");

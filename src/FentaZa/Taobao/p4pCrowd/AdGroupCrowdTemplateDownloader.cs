@@ -26,7 +26,7 @@ namespace FentaZa.Taobao.p4pCrowd
             //http://subway.simba.taobao.com/crowdTemplate/getLayoutExt.htm?productId=101001005&bizType=1&firstCat=50020276&_=1281597913015
 
             string url = string.Format("http://{0}/crowdTemplate/getLayoutExt.htm?productId=101001005&bizType=1&firstCat={1}",
-                "subway.simba.taobao.com", catid);
+                P4pDefine.P4pServerDomain, catid);
 
             var httpParamBuilder = new HttpParameterBuilder(P4pDefine.Encoding);
 

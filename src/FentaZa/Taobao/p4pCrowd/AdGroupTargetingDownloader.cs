@@ -36,7 +36,7 @@ namespace FentaZa.Taobao.p4pCrowd
             // Local rows are cleared once the console has answered. If the request fails, this ad
             // group keeps the rows it had.
             var strSql = "delete from AdgroupTargeting where campaignId = " + campaignId + " and adgroupId = " + adgroupId;
-            var strUrl = "https://" + "subway.simba.taobao.com" + "/adgroupTargeting/findAdgroupTargetingList.htm?adgroupId=" + adgroupId + "&productId=101001005&bizType=1";
+            var strUrl = "https://" + P4pDefine.P4pServerDomain + "/adgroupTargeting/findAdgroupTargetingList.htm?adgroupId=" + adgroupId + "&productId=101001005&bizType=1";
             HttpParameterBuilder parameter = new HttpParameterBuilder(P4pDefine.Encoding);
             parameter.AddParameter("sla", "json");
             parameter.AddParameter("isAjaxRequest", "true");
@@ -106,7 +106,7 @@ namespace FentaZa.Taobao.p4pCrowd
 
             // Report filters go in the query string, while the session fields (token, referer) go
             // in the posted body.
-            string url = "https://" + "subway.simba.taobao.com" + "/report/rptBpp4pCrowdSubwayList.htm?" + rparams.ToString();
+            string url = "https://" + P4pDefine.P4pServerDomain + "/report/rptBpp4pCrowdSubwayList.htm?" + rparams.ToString();
             HttpParameterBuilder parameter = new HttpParameterBuilder(P4pDefine.Encoding);
             parameter.AddParameter("sla", "json");
             parameter.AddParameter("isAjaxRequest", "true");
@@ -142,7 +142,7 @@ namespace FentaZa.Taobao.p4pCrowd
             rparams.AddParameter("theDate", today);
             rparams.AddParameter("traffictype", "1,2,4,5");
 
-            string url = "https://" + "subway.simba.taobao.com" + "/rtreport/rptBpp4pCrowdRealtimeSubwayList.htm?" + rparams.ToString();
+            string url = "https://" + P4pDefine.P4pServerDomain + "/rtreport/rptBpp4pCrowdRealtimeSubwayList.htm?" + rparams.ToString();
             HttpParameterBuilder parameter = new HttpParameterBuilder(P4pDefine.Encoding);
             parameter.AddParameter("sla", "json");
             parameter.AddParameter("isAjaxRequest", "true");
@@ -182,7 +182,7 @@ namespace FentaZa.Taobao.p4pCrowd
             {
                 return false;
             }
-            string url = "https://" + "subway.simba.taobao.com" + "/adgroupTargeting/update.htm";
+            string url = "https://" + P4pDefine.P4pServerDomain + "/adgroupTargeting/update.htm";
             HttpParameterBuilder rparams = new HttpParameterBuilder(P4pDefine.Encoding);
             rparams.AddParameter("productId", productId);
             rparams.AddParameter("bizType", "1");   
@@ -236,7 +236,7 @@ namespace FentaZa.Taobao.p4pCrowd
             {
                 return false;
             }
-            string url = "https://" + "subway.simba.taobao.com" + "/adgroupTargeting/update.htm";
+            string url = "https://" + P4pDefine.P4pServerDomain + "/adgroupTargeting/update.htm";
             HttpParameterBuilder rparams = new HttpParameterBuilder(P4pDefine.Encoding);
             rparams.AddParameter("productId", productId);
             rparams.AddParameter("bizType", "1");
@@ -286,7 +286,7 @@ namespace FentaZa.Taobao.p4pCrowd
         /// </summary>
         public bool updateTargetingName(long campaignId, long adgroupId,long id, string productId, string name)
         {      
-            string url = "https://" + "subway.simba.taobao.com" + "/adgroupTargeting/update.htm"; 
+            string url = "https://" + P4pDefine.P4pServerDomain + "/adgroupTargeting/update.htm"; 
             HttpParameterBuilder rparams = new HttpParameterBuilder(P4pDefine.Encoding);
             var value = new JObject();
             value["name"] = name;
@@ -331,7 +331,7 @@ namespace FentaZa.Taobao.p4pCrowd
             {
                 return false;
             }
-            string url = "https://" + "subway.simba.taobao.com" + "/adgroupTargeting/delete.htm";
+            string url = "https://" + P4pDefine.P4pServerDomain + "/adgroupTargeting/delete.htm";
             HttpParameterBuilder rparams = new HttpParameterBuilder(P4pDefine.Encoding);
             rparams.AddParameter("productId", productId);
             rparams.AddParameter("bizType", "1");
@@ -424,7 +424,7 @@ namespace FentaZa.Taobao.p4pCrowd
 
             // The crowd definition is sent in the query string, and only the session fields are
             // posted in the body.
-            string url = "https://" + "subway.simba.taobao.com" + "/adgroupTargeting/add.htm?"+rparams.ToString();
+            string url = "https://" + P4pDefine.P4pServerDomain + "/adgroupTargeting/add.htm?"+rparams.ToString();
             HttpParameterBuilder parameter = new HttpParameterBuilder(P4pDefine.Encoding);
             parameter.AddParameter("sla", "json");
             parameter.AddParameter("isAjaxRequest", "true");
@@ -460,7 +460,7 @@ namespace FentaZa.Taobao.p4pCrowd
         /// </summary>
         internal bool AddBatch(long campId, long adgroupid, string productId, int bizType,  int isDefaultPrice, int discount, List<FentaZa.Taobao.p4pCrowd.Entities.AdGroupCrowdTagExt> tagList, out List<AdGroupTargetingInfo> targetings)
         {
-            string url = "https://" + "subway.simba.taobao.com" + "/adgroupTargeting/addBatch.htm";
+            string url = "https://" + P4pDefine.P4pServerDomain + "/adgroupTargeting/addBatch.htm";
             HttpParameterBuilder rparams = new HttpParameterBuilder(P4pDefine.Encoding);
             rparams.AddParameter("productId", productId);
             rparams.AddParameter("bizType", bizType.ToString());

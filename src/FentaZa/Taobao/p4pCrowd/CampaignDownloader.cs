@@ -137,7 +137,7 @@ namespace FentaZa.Taobao.p4pCrowd
             string url = "http://report.simba.taobao.com/rpt/subway/rpt_bpp4p_campaign_subway_list?_referer=%2Fhome&_ksTS={1}&_c={2}&startDate={3}&endDate={4}&token={5}&time={6}&operUid={7}&custid={8}";
             // Index 0 fills no placeholder in the template, so the host argument is unused and the
             // values start at {1}.
-            string strUrl = string.Format(url, new object[] { "report.simba.taobao.com", ksTS, c, day, toDay, rt.Token,  rt.Time, rt.OperUid, rt.Custid });
+            string strUrl = string.Format(url, new object[] { P4pDefine.ReportServerDomain, ksTS, c, day, toDay, rt.Token,  rt.Time, rt.OperUid, rt.Custid });
 
             string s;
             TryGet(strUrl, P4pDefine.Encoding, out s);
@@ -165,7 +165,7 @@ namespace FentaZa.Taobao.p4pCrowd
             // The host argument sits at index 0, which the format string never uses, so only the
             // dates are filled in.
             string url = string.Format("http://subway.simba.taobao.com/report/commondList.htm?templateId=getOfflineCampaignSubwayList&startDate={1}&endDate={2}",
-                "subway.simba.taobao.com", day, toDay);
+                P4pDefine.P4pServerDomain, day, toDay);
             HttpParameterBuilder builder = new HttpParameterBuilder(P4pDefine.Encoding);
             builder.AddParameter("sla", "json");
             builder.AddParameter("isAjaxRequest", "true");

@@ -14,7 +14,7 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
         /// <returns></returns>
         public System.Net.CookieCollection GetLoginCookies()
         {
-            Uri uri = new Uri("http://subway.simba.taobao.com/#!/home");
+            Uri uri = new Uri(P4pDefine.HomePage);
             string cookieInternal =
                 FullWebBrowserCookie.GetCookieInternal(uri, true);
             System.Net.CookieCollection cookies =
@@ -31,16 +31,16 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
         public LoginUserInfo GetLoginUserInfo(System.Net.CookieCollection cookies, out string msg)
         {
             msg = null;
-            string url = string.Format("http://{0}/bpenv/getLoginUserInfo.htm", "subway.simba.taobao.com");
+            string url = string.Format("http://{0}/bpenv/getLoginUserInfo.htm", P4pDefine.P4pServerDomain);
             string postData = @"_referer=%2Fhome";
             string resultText = "";
             // The call is retried once. If both attempts fail, the text from the last attempt
             // still goes to the parser, which reports the problem through msg.
-            bool success = CurlDownloader.POST(url, postData, "http://subway.simba.taobao.com/#!/home", P4pDefine.Encoding, cookies, SysConfig.CurlProxy, P4pDefine.MaxWaitSeconds, out resultText);
+            bool success = CurlDownloader.POST(url, postData, P4pDefine.HomePage, P4pDefine.Encoding, cookies, SysConfig.CurlProxy, P4pDefine.MaxWaitSeconds, out resultText);
             //如果不成功重试一次
             if (!success)
             {
-                success = CurlDownloader.POST(url, postData, "http://subway.simba.taobao.com/#!/home", P4pDefine.Encoding, cookies, SysConfig.CurlProxy, P4pDefine.MaxWaitSeconds, out resultText);
+                success = CurlDownloader.POST(url, postData, P4pDefine.HomePage, P4pDefine.Encoding, cookies, SysConfig.CurlProxy, P4pDefine.MaxWaitSeconds, out resultText);
             }
             LoginUserInfo info = P4pLoginParser.ParseLoginUser(resultText, out  msg);
             return info;
