@@ -42,7 +42,7 @@ namespace FentaZa.Taobao.p4pCrowd.Helpers
         {
             // Only the text "1" shows the default-price image. Null and every other value show the
             // blank image.
-            return !(value != null && value.ToString() == "1") ? Resources.blank : Resources.defaultPrice;
+            return value != null && value.ToString() == "1" ? Resources.defaultPrice : Resources.blank;
         }
 
         public static object GetEmptyValueIfLessThanZero(object value)
